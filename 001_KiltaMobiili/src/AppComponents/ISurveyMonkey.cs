@@ -1,0 +1,11 @@
+using System;
+namespace KiltaMobiili.AppComponents
+{
+    /// <summary>
+    /// tahodId is nullable, so callers may pass null. The completion callback receives a bool.
+    /// </summary>
+    public interface ISurveyMonkey
+    {
+        void Launch(SurveyModel model, Action<bool> completion, int? tahodId);
+    }
+}

@@ -1,0 +1,11 @@
+namespace KiltaMobiili.AppComponents
+{
+    /// <summary>
+    /// Starts at 1, so a default value of 0 matches no member.
+    /// </summary>
+    public enum KaytossaOlevatEdut
+    {
+        LiitonEdut = 1,
+        YhdistyksenJaLiitonEdut = 2
+    }
+}

@@ -1,0 +1,74 @@
+using KiltaMobiili.BLL;
+using KiltaMobiili.WebApi;
+using System;
+using System.Collections.ObjectModel;
+using KiltaMobiili.Asetukset;
+using KiltaMobiili.AppComponents;
+using KiltaMobiili.Utils;
+using KiltaMobiili.Language;
+using KiltaMobiili.BLL.API;
+
+namespace KiltaMobiili.ViewModels
+{
+    /// <summary>
+    /// Offers the three benefit scopes in a fixed order, each with a localized name: national,
+    /// association-specific, regional.
+    /// </summary>
+    public class EdutJaAlennuksetValintaViewModel : ViewModelBase
+    {
+        public ObservableCollection<EtuKategoria> ErilaisetEtuKategoriat { get; set; }
+
+
+        public EdutJaAlennuksetValintaViewModel()
+        {
+            ErilaisetEtuKategoriat = new ObservableCollection<EtuKategoria>
+            {
+                new EtuKategoria
+                {
+                    Nimi = LanguageManager.Labels.ValtakunnallisetEdut,
+                    Id = EtuKategoriat.Valtakunnalliset
+                }, 
+                new EtuKategoria
+                {
+                    Nimi = LanguageManager.Labels.YhdistyskohtaisetEdut,
+                    Id = EtuKategoriat.Yhdistyskohtaiset
+                }, 
+                new EtuKategoria
+                {
+                    Nimi = LanguageManager.Labels.AlueellisetEdut,
+                    Id = EtuKategoriat.Alueelliset
+                }
+            };
+        }
+    }
+
+    public class EtuKategoria
+    {
+        public string Nimi { get; set; }
+        public EtuKategoriat Id { get; set; }
+        public JasenetukategoriaViewModel Edut;
+
+        /// <summary>
+        /// This is async void, so Edut is filled later and the caller gets no signal when it is
+        /// done.
+        /// </summary>
+        public async void LataaEdut()
+        {
+            // Id is compared with 0 as a number. Both handled branches load national benefits only
+            // and keep the first category. Regional has no branch, so Edut stays unset.
+            if (Id == 0)
+            {
+                var edutJaAlennuksetVM = new EdutJaAlennuksetViewModel();
+                await edutJaAlennuksetVM.LoadData(true, false);
+                // Indexing [0] needs a successful load that returned at least one category.
+                Edut = edutJaAlennuksetVM.Kategoriat[0];
+            }
+            else if (Id == EtuKategoriat.Yhdistyskohtaiset)
+            {
+                var edutJaAlennuksetVM = new EdutJaAlennuksetViewModel();
+                await edutJaAlennuksetVM.LoadData(true, false);
+                Edut = edutJaAlennuksetVM.Kategoriat[0];
+            }
+        }
+    }
+}

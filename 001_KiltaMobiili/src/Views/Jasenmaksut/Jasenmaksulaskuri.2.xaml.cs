@@ -1,0 +1,8 @@
+using KiltaMobiili.BasePages;
+
+namespace KiltaMobiili.Views.Jasenmaksut
+{
+    public partial class Jasenmaksulaskuri : BaseContentPage
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using KiltaMobiili.BasePages;
+using KiltaMobiili.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace KiltaMobiili.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class RSSPage : BaseContentPage
+    {
+        /// <summary>
+        /// The XAML card template binds to ViewModel.IsBoldedAndLargeFont and ViewModel.ShowDates
+        /// by this name, so renaming this property breaks those bindings.
+        /// </summary>
+        public RSSPageViewModel ViewModel { get; set; }
+
+        /// <summary>
+        /// Defaults are ascending false, takeLastMonths 0 and hideDates false.
+        /// </summary>
+        public RSSPage(string feedUrl, string title) : this(new RSSPageViewModel(feedUrl, false, 0, false), title)
+        { }
+        public RSSPage(string feedUrl, string title, bool ascending) : this(new RSSPageViewModel(feedUrl, ascending, 0, false), title)
+        { }
+        public RSSPage(string feedUrl, string title, int takeLastMonths) : this(new RSSPageViewModel(feedUrl, false, takeLastMonths, false), title)
+        { }
+
+        public RSSPage(string feedUrl, string title, bool ascending, bool hideDates) : this(new RSSPageViewModel(feedUrl, ascending, 0, hideDates), title)
+        { }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            // Runs on every appearance, so returning to the page reloads the feed. Because the
+            // method is async void, exceptions from LueRSS do not reach any caller.
+            await ViewModel.LueRSS();
+        }
+    }
+}
