@@ -7,6 +7,8 @@ namespace KiltaMobiili.AppComponents
     {
         Loading,
         NothingFound,
-        Error
+        Error,
+        DataCountZero = NothingFound,
+        InformationNotAvailable = Error
     }
 }

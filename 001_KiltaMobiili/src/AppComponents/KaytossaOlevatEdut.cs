@@ -6,6 +6,7 @@ namespace KiltaMobiili.AppComponents
     public enum KaytossaOlevatEdut
     {
         LiitonEdut = 1,
-        YhdistyksenJaLiitonEdut = 2
+        YhdistyksenJaLiitonEdut = 2,
+        VainJasenedut = 3
     }
 }

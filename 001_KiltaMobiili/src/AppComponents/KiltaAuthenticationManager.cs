@@ -216,6 +216,7 @@ namespace KiltaMobiili.AppComponents
 		{
 			RefreshToken = null;
 			PersistentSettings.LastMessagesRequestTime = null;
+			PersistentSettings.LastMessageId = null;
             PersistentSettings.SavedMessages = new List<Mobiiliviesti>();
             PersistentSettings.RefreshToken = null;
             PersistentSettings.Taho = null;

@@ -1,4 +1,5 @@
 using KiltaMobiili.Asetukset;
+using KiltaMobiili.BLL;
 using KiltaMobiili.Settings;
 using KiltaMobiili.WebApi;
 using Microsoft.AppCenter;
@@ -28,7 +29,7 @@ namespace KiltaMobiili.AppComponents
         {
             // The App Center user id is linked only when analytics is on and the user has agreed
             // to the linking.
-            if (await Analytics.IsEnabledAsync() == true
+            if (await Microsoft.AppCenter.Analytics.Analytics.IsEnabledAsync() == true
                 && PersistentSettings.AppCenterAnalyticsLinkingConsent == true)
             {
                 AppCenter.SetUserId(kiltaAuthenticationManager.UserData.TahoId.ToString());

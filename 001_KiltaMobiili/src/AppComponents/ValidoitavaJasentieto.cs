@@ -13,5 +13,6 @@ namespace KiltaMobiili.AppComponents
         Email = 6,
         Email2 = 7,
         Syntymavuosi = 8,
+        Jasennumero = 9,
     }
 }

@@ -4,7 +4,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
-using KiltaMobiili.API;
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.BLL;
 using KiltaMobiili.Language;

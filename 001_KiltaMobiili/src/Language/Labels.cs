@@ -93,6 +93,8 @@ namespace KiltaMobiili.Language
 
         public abstract string IlmoittautuminenPaattyy { get; }
 
+        public abstract string Jaa { get; }
+
         public abstract string JaaSovellus { get; }
 
         public abstract string Jarjestaja { get; }
@@ -310,6 +312,8 @@ namespace KiltaMobiili.Language
         public abstract string TiedotLahetetty { get; }
 
         public abstract string TietoaSovelluksesta { get; }
+
+        public abstract string Tietosuojaseloste { get; }
 
         public abstract string Tilaa { get; }
 

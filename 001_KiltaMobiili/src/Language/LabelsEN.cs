@@ -51,6 +51,7 @@ namespace KiltaMobiili.Language
         public override string Hylkaa => "Reject";
         public override string IlmoittauduTapahtumaan => "Apply";
         public override string IlmoittautuminenPaattyy => "Registration deadline";
+        public override string Jaa => "Share";
         public override string JaaSovellus => "Recommend to a friend";
         public override string Jarjestaja => "Organizer";
         public override string JasenetuKategoriat => "Benefit categories";
@@ -195,6 +196,7 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla => "Events are not available";
         public override string TiedotLahetetty => "Information submitted";
         public override string TietoaSovelluksesta => "Information about the app";
+        public override string Tietosuojaseloste => "Privacy statement";
         public override string Tilaa => "Subscribe";
         public override string TilaaEmailiin => "Order to Email";
         public override string TilaaKysely => "Subscriptions";

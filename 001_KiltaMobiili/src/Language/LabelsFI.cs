@@ -57,6 +57,7 @@ namespace KiltaMobiili.Language
         public override string Hylkaa { get { return "Hylkää"; } }
         public override string IlmoittauduTapahtumaan { get { return "Ilmoittaudu"; } }
         public override string IlmoittautuminenPaattyy { get { return "Ilmoittautuminen päättyy"; } }
+        public override string Jaa { get { return "Jaa"; } }
         public override string JaaSovellus { get { return "Vinkkaa kaverille"; } }
         public override string Jarjestaja { get { return "Järjestäjä"; } }
         public override string JasenetuKategoriat { get { return "Jäsenetukategoriat"; } }
@@ -208,6 +209,7 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla { get { return "Tapahtumia ei ole saatavilla"; } }
         public override string TiedotLahetetty { get { return "Palaute lähetetty"; } }
         public override string TietoaSovelluksesta { get { return "Tietoa sovelluksesta"; } }
+        public override string Tietosuojaseloste { get { return "Tietosuojaseloste"; } }
         public override string Tilaa { get { return "Tilaa"; } }
         public override string TilaaEmailiin { get { return "Tilaa sähköpostiin"; } }
         public override string TilaaKysely { get { return "Tilaukset"; } }

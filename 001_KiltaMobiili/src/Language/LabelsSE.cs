@@ -65,6 +65,7 @@ namespace KiltaMobiili.Language
         public override string Hylkaa => "Avvisa";
         public override string IlmoittauduTapahtumaan => "Anmäl";
         public override string IlmoittautuminenPaattyy => "Anmälan avslutas";
+        public override string Jaa => "Dela";
         public override string JaaSovellus => "Tipsa din kompis";
         public override string Jarjestaja => "Arrangör";
         public override string JasenetuKategoriat => "Benefit categories";
@@ -185,6 +186,7 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla => "Inga evenemang";
         public override string TiedotLahetetty => "-- EI KÄÄNNETTY --";
         public override string TietoaSovelluksesta => "Information om programmet";
+        public override string Tietosuojaseloste => "Dataskyddsbeskrivning";
         public override string Tilaa => "-- EI KÄÄNNETTY --";
         public override string TilaaEmailiin => "-- EI KÄÄNNETTY --";
         public override string TilaaKysely => "-- EI KÄÄNNETTY --";

@@ -1,6 +1,5 @@
 using System;
 using KiltaMobiili.Asetukset;
-using KiltaMobiili.BLL.API;
 
 namespace KiltaMobiili.ViewModels
 {

@@ -1,12 +1,10 @@
 using System.Threading.Tasks;
 using KiltaMobiili.BLL;
 using KiltaMobiili.ViewModels;
-using KiltaMobiili.Utils;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.AppComponents;
 using System.Collections.ObjectModel;
 using KiltaMobiili.WebApi;
-using KiltaMobiili.BLL.API;
 
 namespace KiltaMobiili.ViewModels
 {

@@ -4,9 +4,7 @@ using System;
 using System.Collections.ObjectModel;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.AppComponents;
-using KiltaMobiili.Utils;
 using KiltaMobiili.Language;
-using KiltaMobiili.BLL.API;
 
 namespace KiltaMobiili.ViewModels
 {

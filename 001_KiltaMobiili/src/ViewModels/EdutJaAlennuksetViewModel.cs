@@ -7,9 +7,7 @@ using System.Threading.Tasks;
 using System.Linq;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.AppComponents;
-using KiltaMobiili.Utils;
 using KiltaMobiili.Language;
-using KiltaMobiili.BLL.API;
 
 namespace KiltaMobiili.ViewModels
 {

@@ -1,7 +1,6 @@
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.BLL;
-using KiltaMobiili.BLL.API;
 using KiltaMobiili.WebApi;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using KiltaMobiili.AppComponents;
-using KiltaMobiili.AppComponents.UserSettings;
+using static KiltaMobiili.AppComponents.UserSettings;
 
 namespace KiltaMobiili.ViewModels
 {

@@ -1,5 +1,4 @@
 using KiltaMobiili.Language;
-using KiltaMobiili.Models;
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.BLL;
@@ -288,7 +287,7 @@ namespace KiltaMobiili.ViewModels
         {
             var notification = await HasServerNotification();
 
-            if (notification.Type != ServerNotificationData.NotificationType.None)
+            if (notification.Type != ServerNotificationData.NotificationType.NoData)
             {
                 // Any notice type, even an optional update, opens the blocking page modally, and
                 // the caller then skips the rest of the login.

@@ -1,5 +1,4 @@
 using KiltaMobiili.Language;
-using KiltaMobiili.Models;
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.BLL;
 using KiltaMobiili.Views;

@@ -1,6 +1,5 @@
 using KiltaMobiili.BLL;
 using System;
-using KiltaMobiili.Models;
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.Language;
 using KiltaMobiili.WebApi;

@@ -1,5 +1,4 @@
 using KiltaMobiili.Language;
-using KiltaMobiili.Models;
 using KiltaMobiili.BLL;
 using KiltaMobiili.WebApi;
 using System.Collections.ObjectModel;

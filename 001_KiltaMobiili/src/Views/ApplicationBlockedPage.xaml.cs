@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms;
 
 using KiltaMobiili.BasePages;
-using KiltaMobiili.Helpers;
 using KiltaMobiili.ViewModels;
 
 namespace KiltaMobiili.Views {

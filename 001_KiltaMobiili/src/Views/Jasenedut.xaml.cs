@@ -7,7 +7,7 @@ using KiltaMobiili.WebApi;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using IXTADOR.Utils.Mobile;
+using KT.Utils.Mobile;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using KiltaMobiili.AppComponents;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.BasePages;
 using KiltaMobiili.BLL;
-using KiltaMobiili.Controls;
 using KiltaMobiili.CustomControls;
 using KiltaMobiili.WebApi;
 using Xamarin.Forms;

@@ -4,12 +4,8 @@ namespace KiltaMobiili.Views
 	using System.Collections.Generic;
 	using System.Net.Http;
 	using System.Net.Http.Headers;
-	using KiltaMobiili.Common;
 	using KiltaMobiili.ViewModels;
-	using KiltaMobiili.Helpers;
-	using KiltaMobiili.InfraStructure.Authentication;
 	using KiltaMobiili.Language;
-	using KiltaMobiili.PageGenerator;
 	using Microsoft.AppCenter.Analytics;
 	using KiltaMobiili.BasePages;
 	using Xamarin.Forms.Xaml;
@@ -17,7 +13,6 @@ namespace KiltaMobiili.Views
 	using BLL = KiltaMobiili.BLL;
 	using WebApi = KiltaMobiili.WebApi;
 	
-	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views/KayttajanAsetukset.xaml")]
 	public partial class KayttajanAsetukset : BaseContentPage
 	{
 		private KayttajanAsetuksetViewModel viewModel;

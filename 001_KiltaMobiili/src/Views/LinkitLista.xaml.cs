@@ -8,6 +8,14 @@ namespace KiltaMobiili.Views
     {
         private readonly LinkitListaViewModel viewModel;
 
+        public LinkitLista()
+        {
+            InitializeComponent();
+            Title = Asetukset.Tekstit.YhtestiedotLinkitTab;
+            viewModel = new LinkitListaViewModel(KiltaAuthenticationManager);
+            BindingContext = viewModel;
+        }
+
         /// <summary>
         /// The base call comes first so the base page's setup runs before loading.
         /// </summary>

@@ -22,8 +22,8 @@ namespace KiltaMobiili.Views
             _viewModel = new LuottamustoimetViewModel(Asetukset, KiltaAuthenticationManager);
             BindingContext = _viewModel;
             // Bindings resolve against BindingContext, so it is assigned first.
-            SetBinding(TitleProperty, "Title");
-            SetBinding(IconImageSourceProperty, "Asetukset.TabKuvakeLuottamustoimi");
+            this.SetBinding(TitleProperty, "Title");
+            this.SetBinding(IconImageSourceProperty, "Asetukset.TabKuvakeLuottamustoimi");
             InitializeComponent();
             // Runs after InitializeComponent so overrides can reach ExtraContent.
             AsetaExtraContent();

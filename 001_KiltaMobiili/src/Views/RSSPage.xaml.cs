@@ -1,6 +1,8 @@
 using System;
 using KiltaMobiili.BasePages;
+using KiltaMobiili.Language;
 using KiltaMobiili.ViewModels;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -27,6 +29,27 @@ namespace KiltaMobiili.Views
 
         public RSSPage(string feedUrl, string title, bool ascending, bool hideDates) : this(new RSSPageViewModel(feedUrl, ascending, 0, hideDates), title)
         { }
+
+        /// <summary>
+        /// With custom date labels the feed's own dates are hidden. Social sharing adds a toolbar
+        /// item that shares the feed's address.
+        /// </summary>
+        public RSSPage(string feedUrl, string title, bool useCustomDateLabels, bool enableSocialSharing, bool ascending = false) : this(new RSSPageViewModel(feedUrl, ascending, 0, useCustomDateLabels), title)
+        {
+            if (enableSocialSharing)
+            {
+                ToolbarItems.Add(new ToolbarItem(LanguageManager.Labels.Jaa, Asetukset.Kuvakansio + "share.png",
+                    async () => await Share.RequestAsync(new ShareTextRequest { Title = title, Uri = feedUrl })));
+            }
+        }
+
+        public RSSPage(RSSPageViewModel viewModel, string title)
+        {
+            InitializeComponent();
+            ViewModel = viewModel;
+            BindingContext = ViewModel;
+            Title = title;
+        }
 
         protected override async void OnAppearing()
         {

@@ -1,6 +1,5 @@
 using KiltaMobiili.BasePages;
 using KiltaMobiili.Asetukset;
-using KiltaMobiili.Helpers;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

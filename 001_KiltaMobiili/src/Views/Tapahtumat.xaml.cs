@@ -3,6 +3,7 @@ using System.Linq;
 
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.BasePages;
+using KiltaAsetukset = KiltaMobiili.Asetukset.AsetuksetBase;
 using KiltaMobiili.BLL;
 using KiltaMobiili.ViewModels;
 
@@ -28,7 +29,7 @@ namespace KiltaMobiili.Views
             BindingContext = _viewModel;
 
             // Dynaaminen tabin kuvakkeen sidonta
-            SetBinding(IconImageSourceProperty, nameof(Asetukset) + "." + nameof(KiltaAsetukset.TabKuvakeTapahtumat));
+            this.SetBinding(IconImageSourceProperty, nameof(Asetukset) + "." + nameof(KiltaAsetukset.TabKuvakeTapahtumat));
         }
 
         protected override void OnAppearing()

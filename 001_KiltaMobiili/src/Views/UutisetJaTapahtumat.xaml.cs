@@ -1,6 +1,5 @@
 using KiltaMobiili.BasePages;
 using KiltaMobiili.BLL;
-using KiltaMobiili.BLL.Search;
 using KiltaMobiili.Language;
 using KiltaMobiili.ViewModels;
 using KiltaMobiili.WebApi;

@@ -1,14 +1,13 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using IXTADOR.Utils.Mobile.Feed.RSS;
+using KT.Utils.Mobile.Feed.RSS;
 using KiltaMobiili.Language;
 using KiltaMobiili.BasePages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using KiltaMobiili.CustomControls;
 using System.Collections.ObjectModel;
-using KiltaMobiili.Services;
 using System.Net;
 using System.Net.Security;
 
@@ -19,6 +18,15 @@ namespace KiltaMobiili.Views
     public partial class UutisetSinglePage : BaseContentPage
     {
         private ObservableCollection<ViewModels.NewsFeed> feeds;
+
+        public UutisetSinglePage()
+        {
+            InitializeComponent();
+            Title = LanguageManager.Labels.Uutiset;
+            feeds = new ObservableCollection<ViewModels.NewsFeed>();
+            SetFeeds(feeds);
+        }
+
         /// <summary>
         /// Näytetäänkö uutisen tietolähde
         /// </summary>

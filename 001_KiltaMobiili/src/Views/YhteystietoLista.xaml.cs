@@ -24,6 +24,18 @@ namespace KiltaMobiili.Views
             InitializeComponent();
         }
 
+        /// <param name="yhteystiedotHaettuNolla">Text shown when no contacts are found; null uses the settings' text.</param>
+        public YhteystietoLista(string title, bool jasenyhdistykset, string yhteystiedotHaettuNolla = null, bool useOrderByComparator = false) : this()
+        {
+            Title = title;
+            this.jasenyhdistykset = jasenyhdistykset;
+            this.useOrderByComparator = useOrderByComparator;
+            contactHandler = DependencyService.Get<IContactHandler>();
+            viewModel = (YhteystietoListaViewModel)CreateViewModel();
+            viewModel.DataCountZeroText = yhteystiedotHaettuNolla ?? Asetukset.Tekstit.YhteystiedotHaettuNolla;
+            BindingContext = viewModel;
+        }
+
         /// <summary>
         /// Virtual so a subclass can supply its own view model.
         /// </summary>
@@ -36,6 +48,9 @@ namespace KiltaMobiili.Views
         {
             base.OnAppearing();
 
+            // The page on screen answers the handler's "contact added" callback.
+            if (contactHandler != null)
+                contactHandler.ContactAdded = async () => await ContactHandler_ContactAdded();
             // Runs on every appearance, so returning to the page reloads the list. The flag and
             // the contact handler are passed as they stand at that moment.
             this.viewModel.LoadData(jasenyhdistykset, contactHandler);

@@ -34,9 +34,9 @@ namespace Ixrovel.Asetukset
             return string.Empty;
         }
 
-        public override string WebApiUrl => "https://api.members.example/api/";
+        public override string WebApiUrl => Environment.GetEnvironmentVariable("IXROVEL_WEBAPI_URL") ?? "https://api.members.example/api/";
 
-        public override string UutisetRSSFeedUrl => "https://www.members.example/rss/";
+        public override string UutisetRSSFeedUrl => Environment.GetEnvironmentVariable("IXROVEL_RSS_URL") ?? "https://www.members.example/rss/";
 
         public override string AbstractedStoreUrl => "https://www.members.example/applikaatio";
 

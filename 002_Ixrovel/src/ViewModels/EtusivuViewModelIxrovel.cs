@@ -1,10 +1,7 @@
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.BLL;
-using KiltaMobiili.FeedProviders.MelaFeedProvider;
-using KiltaMobiili.FeedProviders.Models;
 using KiltaMobiili.Language;
-using KiltaMobiili.Models;
 using KiltaMobiili.ViewModels;
 using KiltaMobiili.WebApi;
 using Xamarin.Forms;

@@ -5,7 +5,6 @@ using KiltaMobiili.AppComponents;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.BLL;
 using KiltaMobiili.Language;
-using KiltaMobiili.Models;
 using KiltaMobiili.ViewModels;
 using KiltaMobiili.WebApi;
 using Xamarin.Forms;

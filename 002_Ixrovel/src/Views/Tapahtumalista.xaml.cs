@@ -26,7 +26,7 @@ namespace Ixrovel.Views
             Title = title;
             // The tab icon is bound rather than set, so it follows later changes to the view
             // model's Asetukset.
-            SetBinding(IconImageSourceProperty, "Asetukset.TabKuvakeTapahtumat");
+            this.SetBinding(IconImageSourceProperty, "Asetukset.TabKuvakeTapahtumat");
 
             listView.Tapped += lstTapahtumat_ItemTapped;
         }

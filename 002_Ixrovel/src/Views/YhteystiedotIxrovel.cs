@@ -1,6 +1,5 @@
 using KiltaMobiili.Language;
 using KiltaMobiili.Views;
-using KiltaMobiili_BLL.ViewModels;
 using Ixrovel.Language;
 using Ixrovel.ViewModels;
 using System.Collections.Generic;

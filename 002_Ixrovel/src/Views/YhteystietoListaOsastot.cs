@@ -1,6 +1,5 @@
 using KiltaMobiili;
 using KiltaMobiili.Views;
-using KiltaMobiili.Views.ListitemViews;
 using KiltaMobiili.ViewModels;
 using Ixrovel.ViewModels;
 using System;
@@ -14,6 +13,13 @@ namespace Ixrovel.Views
         private readonly bool _osastot;
 
         protected ViewModelBase CreateViewModel(List<int> organisaatiotyypit) { return new YhteystietoListaOsastotViewModel(KiltaAuthenticationManager, organisaatiotyypit); }
+
+        public YhteystietoListaOsastot(string title, List<int> organisaatiotyypit) : base(title, false)
+        {
+            viewModel = (YhteystietoListaViewModel)CreateViewModel(organisaatiotyypit);
+            viewModel.DataCountZeroText = Asetukset.Tekstit.YhteystiedotHaettuNolla;
+            BindingContext = viewModel;
+        }
 
         /// <summary>
         /// Data is loaded on every appearance, after the base setup has run.

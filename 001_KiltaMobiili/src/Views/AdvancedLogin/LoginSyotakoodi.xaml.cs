@@ -1,13 +1,7 @@
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.BasePages;
 using KiltaMobiili.BLL;
-using KiltaMobiili.Communication;
-using KiltaMobiili.Communication.AdvancedLogin;
-using KiltaMobiili.Localization;
-using KiltaMobiili.Resx;
 using KiltaMobiili.ViewModels;
-using KT.Utils.CrossCutting;
-using KT.Utils.Mobile.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

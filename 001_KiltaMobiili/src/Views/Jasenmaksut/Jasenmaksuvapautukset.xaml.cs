@@ -1,8 +1,6 @@
 using System;
 using KiltaMobiili.BasePages;
-using KiltaMobiili.BLL.Extensions;
 using KiltaMobiili.Language;
-using KiltaMobiili.Utils;
 using KiltaMobiili.ViewModels.Jasenmaksut;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -5,6 +5,7 @@ using KiltaMobiili.Droid.ExportRenderers;
 using System.ComponentModel;
 using Android.Views;
 using Android.Widget;
+using Button = Xamarin.Forms.Button;
 
 [assembly: ExportRenderer(typeof(Button), typeof(CustomButtonRenderer))]
 namespace KiltaMobiili.Droid.ExportRenderers

@@ -1,5 +1,6 @@
 using Android.Graphics;
 using Android.Webkit;
+using WebView = Android.Webkit.WebView;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Taldedor.Maksupalvelut;

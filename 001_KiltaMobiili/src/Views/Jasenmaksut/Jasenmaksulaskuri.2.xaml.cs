@@ -1,8 +1,0 @@
-using KiltaMobiili.BasePages;
-
-namespace KiltaMobiili.Views.Jasenmaksut
-{
-    public partial class Jasenmaksulaskuri : BaseContentPage
-    {
-    }
-}

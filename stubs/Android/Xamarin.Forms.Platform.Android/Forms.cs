@@ -1,0 +1,148 @@
+// Stands in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init, which gives
+// Xamarin.Forms this phone's services (main thread, timers, sizes, the app's assemblies), its screen and
+// system styles, and registers the renderers exported with [assembly: ExportRenderer] and the
+// [assembly: Dependency] classes of the app's assemblies.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.OS;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms
+{
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(Type handler, Type target) : base(handler, target) { }
+    }
+
+    public static class Forms
+    {
+        public static Context Context { get; private set; }
+        public static bool IsInitialized { get; private set; }
+
+        public static void Init(Context activity, Bundle bundle)
+        {
+            Context = activity;
+            Device.SetIdiom(TargetIdiom.Phone);
+            Device.PlatformServices = new Platform.Android.AndroidPlatformServices();
+            Device.Info = new Platform.Android.AndroidDeviceInfo(activity.Resources.DisplayMetrics);
+            DependencyService.Register<ISystemResourcesProvider, Platform.Android.AndroidSystemResourcesProvider>();
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+            IsInitialized = true;
+        }
+    }
+}
+
+namespace Xamarin.Forms.Platform.Android
+{
+    class AndroidPlatformServices : IPlatformServices
+    {
+        static Assembly[] assemblies;
+
+        public bool IsInvokeRequired => !Phone.MainThread.IsCurrent;
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+        public string RuntimePlatform => Device.Android;
+
+        public void BeginInvokeOnMainThread(Action action) => Phone.MainThread.Post(action);
+
+        public void StartTimer(TimeSpan interval, Func<bool> callback) => Phone.MainThread.StartTimer(interval, callback);
+
+        public Ticker CreateTicker() => new AndroidTicker();
+
+        // The app's assemblies: those in the app's directory, as the package holds them.
+        public Assembly[] GetAssemblies() => assemblies ??= Directory.GetFiles(AppContext.BaseDirectory, "*.dll").Select(Load).Where(a => a != null).ToArray();
+
+        static Assembly Load(string path)
+        {
+            try { return Assembly.Load(AssemblyName.GetAssemblyName(path)); }
+            catch (BadImageFormatException) { return null; }
+        }
+
+        public string GetHash(string input) => GetMD5Hash(input);
+
+        public string GetMD5Hash(string input) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(input))).ToLowerInvariant();
+
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            NamedSize.Micro => 10,
+            NamedSize.Small => 14,
+            NamedSize.Medium => 17,
+            NamedSize.Large => 22,
+            NamedSize.Body => 16,
+            NamedSize.Header => 96,
+            NamedSize.Title => 24,
+            NamedSize.Subtitle => 16,
+            NamedSize.Caption => 12,
+            _ => targetElementType == typeof(Entry) || targetElementType == typeof(Editor) ? 18 : 14
+        };
+
+        public Color GetNamedColor(string name) => Color.Default;
+
+        public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
+        {
+            var response = await new HttpClient().GetAsync(uri, cancellationToken);
+            return response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : null;
+        }
+
+        // Images are not drawn on this phone's text screen, so none is cached.
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+
+        public void OpenUriAction(Uri uri) => Phone.Screen.Note("intent: " + global::Android.Content.Intent.ActionView + " " + uri.AbsoluteUri);
+
+        public void QuitApplication() => Phone.Screen.Quit();
+
+        // Nothing is measured natively on a text screen.
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
+    }
+
+    // Animation frames, every 16 ms on the main thread while an animation runs.
+    class AndroidTicker : Ticker
+    {
+        Timer timer;
+
+        protected override void EnableTimer() => timer = new Timer(_ => Phone.MainThread.Post(() => SendSignals(), false), null, 0, 16);
+
+        protected override void DisableTimer()
+        {
+            timer?.Dispose();
+            timer = null;
+        }
+    }
+
+    class AndroidDeviceInfo : DeviceInfo
+    {
+        public AndroidDeviceInfo(global::Android.Util.DisplayMetrics metrics)
+        {
+            PixelScreenSize = new Size(metrics.WidthPixels, metrics.HeightPixels);
+            ScalingFactor = metrics.Density;
+            ScaledScreenSize = new Size(metrics.WidthPixels / ScalingFactor, metrics.HeightPixels / ScalingFactor);
+            CurrentOrientation = DeviceOrientation.Portrait;
+        }
+
+        public override Size PixelScreenSize { get; }
+        public override Size ScaledScreenSize { get; }
+        public override double ScalingFactor { get; }
+    }
+
+    // The system text styles of Device.Styles, sized by the phone's named sizes.
+    class AndroidSystemResourcesProvider : ISystemResourcesProvider
+    {
+        public IResourceDictionary GetSystemResources()
+        {
+            var resources = new ResourceDictionary();
+            foreach (var (key, size) in new[] { (Device.Styles.TitleStyleKey, NamedSize.Title), (Device.Styles.SubtitleStyleKey, NamedSize.Subtitle),
+                (Device.Styles.BodyStyleKey, NamedSize.Body), (Device.Styles.CaptionStyleKey, NamedSize.Caption),
+                (Device.Styles.ListItemTextStyleKey, NamedSize.Default), (Device.Styles.ListItemDetailTextStyleKey, NamedSize.Small) })
+                resources[key] = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize(size, typeof(Label)) } } };
+            return resources;
+        }
+    }
+}

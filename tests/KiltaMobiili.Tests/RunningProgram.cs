@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace KiltaMobiili.Tests
+{
+    /// <summary>
+    /// The program started as stubs/run.sh starts it, from the built dlls: the member service and the
+    /// phone (AndroidHost, given the launch extras) as child processes, with a fresh XDG_DATA_HOME.
+    /// Commands go to the phone's standard input; each answer is the page it prints next.
+    /// </summary>
+    public sealed class RunningProgram : IDisposable
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
+        private readonly string dataHome = Path.Combine(Path.GetTempPath(), "kilta-run-" + Guid.NewGuid().ToString("N"));
+        private readonly Process service;
+        private readonly Process phone;
+        private readonly BlockingCollection<string> screen = new BlockingCollection<string>();
+        private readonly List<string> serviceOutput = new List<string>();
+
+        public RunningProgram(params string[] extras)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string url = "http://127.0.0.1:" + port;
+
+            service = Start("MembersApi", new[] { "--urls", url }, psi => { });
+            service.OutputDataReceived += (s, e) => { lock (serviceOutput) if (e.Data != null) serviceOutput.Add(e.Data); };
+            service.BeginOutputReadLine();
+            WaitUntil(() => Answers(port), "the member service to answer");
+
+            phone = Start("AndroidHost", extras, psi =>
+            {
+                psi.Environment["IXROVEL_WEBAPI_URL"] = url + "/api/";
+                psi.Environment["IXROVEL_RSS_URL"] = url + "/rss";
+                psi.Environment["XDG_DATA_HOME"] = dataHome;
+                psi.Environment["LC_ALL"] = "C.UTF-8";
+            });
+            phone.OutputDataReceived += (s, e) => { if (e.Data != null) screen.Add(e.Data); else screen.CompleteAdding(); };
+            phone.BeginOutputReadLine();
+            Page = NextPage();
+        }
+
+        /// <summary>The page the phone printed last.</summary>
+        public string Page { get; private set; }
+
+        /// <summary>Sends one command; returns the page printed after it, or the phone's "? ..." reply.</summary>
+        public string Send(string command)
+        {
+            phone.StandardInput.WriteLine(command);
+            return Page = NextPage();
+        }
+
+        /// <summary>The sign-in code that the service "sent" by SMS to the number.</summary>
+        public string WaitForSms(string number)
+        {
+            string code = null;
+            WaitUntil(() =>
+            {
+                lock (serviceOutput)
+                    code = serviceOutput.Select(l => Regex.Match(l, "SMS to " + Regex.Escape(number) + ": (\\S+)")).LastOrDefault(m => m.Success)?.Groups[1].Value;
+                return code != null;
+            }, "an SMS to " + number);
+            return code;
+        }
+
+        /// <summary>Sends quit and returns the phone's exit code.</summary>
+        public int Quit()
+        {
+            phone.StandardInput.WriteLine("quit");
+            if (!phone.WaitForExit((int)Timeout.TotalMilliseconds))
+                throw new TimeoutException("the phone did not quit");
+            return phone.ExitCode;
+        }
+
+        public void Dispose()
+        {
+            foreach (var process in new[] { phone, service })
+            {
+                if (process != null && !process.HasExited)
+                    process.Kill(true);
+                process?.Dispose();
+            }
+            if (Directory.Exists(dataHome))
+                Directory.Delete(dataHome, true);
+        }
+
+        // A page ends with an empty line; a command's echo ("> ...") is skipped and "? ..." is a reply.
+        private string NextPage()
+        {
+            var page = new StringBuilder();
+            while (screen.TryTake(out string line, Timeout))
+            {
+                if (line.StartsWith("> ") && page.Length == 0)
+                    continue;
+                if (line.StartsWith("? ") && page.Length == 0)
+                    return line;
+                if (line.Length == 0 && page.Length > 0)
+                    return page.ToString();
+                page.AppendLine(line);
+            }
+            if (screen.IsCompleted)
+                return page.ToString();
+            throw new TimeoutException("no page from the phone; so far:\n" + page);
+        }
+
+        private Process Start(string project, string[] args, Action<ProcessStartInfo> setup)
+        {
+            var psi = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 };
+            psi.ArgumentList.Add(Built(project));
+            foreach (string arg in args)
+                psi.ArgumentList.Add(arg);
+            setup(psi);
+            return Process.Start(psi);
+        }
+
+        // The project's dll, built beside this test's own build (under KILTA_BUILD_ROOT when it is set).
+        private static string Built(string project)
+        {
+            var output = new DirectoryInfo(AppContext.BaseDirectory);
+            string root = Environment.GetEnvironmentVariable("KILTA_BUILD_ROOT");
+            if (string.IsNullOrEmpty(root))
+            {
+                var repo = output;
+                while (!File.Exists(Path.Combine(repo.FullName, "KiltaMobiili.sln")))
+                    repo = repo.Parent;
+                root = Path.Combine(repo.FullName, "stubs");
+            }
+            return Path.Combine(root, project, "bin", output.Parent.Name, output.Name, project + ".dll");
+        }
+
+        private static bool Answers(int port)
+        {
+            try
+            {
+                using var client = new TcpClient();
+                client.Connect(IPAddress.Loopback, port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        private void WaitUntil(Func<bool> condition, string what)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > Timeout || service.HasExited)
+                    throw new TimeoutException("waited for " + what);
+                Thread.Sleep(100);
+            }
+        }
+    }
+}
