@@ -192,11 +192,11 @@ namespace MembersApi
         }
 
         /// <summary>
-        /// The news as an RSS 2.0 feed, newest first.
+        /// The news as an RSS 2.0 feed, in the order of the data file.
         /// </summary>
         private IResult Uutiset() => Results.Text(new XElement("rss", new XAttribute("version", "2.0"), new XElement("channel",
             new XElement("title", "Ixrovel"), new XElement("link", "https://www.members.example/"), new XElement("description", "Ixrovelin uutiset"),
-            Lista(data, "Uutiset").OrderByDescending(u => Aika(u["Pvm"])).Select(u => new XElement("item",
+            Lista(data, "Uutiset").Select(u => new XElement("item",
                 new XElement("title", (string?)u["Otsikko"]), new XElement("link", (string?)u["Linkki"]), new XElement("guid", (string?)u["Linkki"]),
                 new XElement("description", (string?)u["Kuvaus"]), new XElement("pubDate", Aika(u["Pvm"])!.Value.ToUniversalTime().ToString("r")))))).ToString(), "application/rss+xml");
 

@@ -22,31 +22,66 @@ namespace KiltaMobiili.Tests
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
         private readonly string dataHome = Path.Combine(Path.GetTempPath(), "kilta-run-" + Guid.NewGuid().ToString("N"));
         private readonly Process service;
-        private readonly Process phone;
-        private readonly BlockingCollection<string> screen = new BlockingCollection<string>();
+        private readonly string url;
+        private Process phone;
+        private BlockingCollection<string> screen;
         private readonly List<string> serviceOutput = new List<string>();
+        private readonly string rssUrl;
 
-        public RunningProgram(params string[] extras)
+        public RunningProgram(params string[] extras) : this(null, extras) { }
+
+        /// <summary>Starts with the phone reading the news feed from rssUrl (e.g. a closed port) instead of the service.</summary>
+        public RunningProgram(string rssUrl, string[] extras)
         {
+            this.rssUrl = rssUrl;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            string url = "http://127.0.0.1:" + port;
+            url = "http://127.0.0.1:" + port;
 
-            service = Start("MembersApi", new[] { "--urls", url }, psi => { });
-            service.OutputDataReceived += (s, e) => { lock (serviceOutput) if (e.Data != null) serviceOutput.Add(e.Data); };
-            service.BeginOutputReadLine();
-            WaitUntil(() => Answers(port), "the member service to answer");
+            try
+            {
+                service = Start("MembersApi", new[] { "--urls", url }, psi => psi.Environment["Logging__LogLevel__Microsoft.AspNetCore.Hosting.Diagnostics"] = "Information");
+                service.OutputDataReceived += (s, e) => { lock (serviceOutput) if (e.Data != null) serviceOutput.Add(e.Data); };
+                service.BeginOutputReadLine();
+                WaitUntil(() => Answers(port), "the member service to answer");
 
+                StartPhone("C.UTF-8", extras);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        /// <summary>Quits the phone and starts it again on the same device data and service, in the language (LC_ALL) given.</summary>
+        public void Restart(string locale = "C.UTF-8", params string[] extras)
+        {
+            Quit();
+            phone.Dispose();
+            StartPhone(locale, extras);
+        }
+
+        /// <summary>How many requests the service has had to the path.</summary>
+        public int Calls(string path)
+        {
+            lock (serviceOutput)
+                return serviceOutput.Count(l => l.Contains("Request starting") && l.Contains(url + path + " "));
+        }
+
+        private void StartPhone(string locale, string[] extras)
+        {
+            var lines = screen = new BlockingCollection<string>();
             phone = Start("AndroidHost", extras, psi =>
             {
                 psi.Environment["IXROVEL_WEBAPI_URL"] = url + "/api/";
-                psi.Environment["IXROVEL_RSS_URL"] = url + "/rss";
+                psi.Environment["IXROVEL_RSS_URL"] = rssUrl ?? url + "/rss";
                 psi.Environment["XDG_DATA_HOME"] = dataHome;
-                psi.Environment["LC_ALL"] = "C.UTF-8";
+                psi.Environment["LC_ALL"] = locale;
             });
-            phone.OutputDataReceived += (s, e) => { if (e.Data != null) screen.Add(e.Data); else screen.CompleteAdding(); };
+            phone.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); else lines.CompleteAdding(); };
             phone.BeginOutputReadLine();
             Page = NextPage();
         }
@@ -75,6 +110,21 @@ namespace KiltaMobiili.Tests
         }
 
         /// <summary>Sends quit and returns the phone's exit code.</summary>
+        /// <summary>Signs in on the login page with a code ordered for the member; returns this program on the front page.</summary>
+        public RunningProgram SignIn(string sukunimi, string matkapuhelin)
+        {
+            Send("type 2 " + sukunimi);
+            Send("type 3 " + matkapuhelin);
+            Send("tap 4");
+            Send("type 1 " + WaitForSms(matkapuhelin));
+            Xunit.Assert.Contains("(EtusivuIxrovel) ===", Send("tap 2"));
+            return this;
+        }
+
+        /// <summary>The command that taps the first numbered view whose text starts with the given text.</summary>
+        public static string Tap(string page, string text) =>
+            "tap " + Regex.Match(page, @"\[(\d+)\] tap: " + Regex.Escape(text)).Groups[1].Value;
+
         public int Quit()
         {
             phone.StandardInput.WriteLine("quit");

@@ -37,7 +37,7 @@ namespace KiltaMobiili.ViewModels
         {
             _yhdistys = yhdistys;
             _jasenyys = jasenyys;
-            Roolit = roolit.Where(x => x.OrganisaatioId == yhdistys.TahoId).ToList();
+            Roolit = new ObservableCollection<Rooli>(roolit.Where(x => x.OrganisaatioId == yhdistys.TahoId));
         }
 
         public string Nimi => _yhdistys.KokoNimi;

@@ -2,6 +2,7 @@ namespace KiltaMobiili.Views
 {
     using System.Linq;
     using KiltaMobiili.BasePages;
+    using KiltaMobiili.BLL;
     using KiltaMobiili.Language;
     using KiltaMobiili.ViewModels;
 
@@ -44,10 +45,11 @@ namespace KiltaMobiili.Views
                 ContentCreated = true;
                 await viewModel.LoadData(_liitonEdut, _yhdistystenEdut, _alueellisetEdut);
 
-                // With no categories (or a failed load) one empty tab shows the "no data" text.
+                // With no categories (or a failed load) one empty tab, named as the page, shows the
+                // "no data" text.
                 var kategoriat = viewModel.Kategoriat?.ToList();
                 if (kategoriat == null || !kategoriat.Any())
-                    kategoriat = new[] { new JasenetukategoriaViewModel(null) }.ToList();
+                    kategoriat = new[] { new JasenetukategoriaViewModel(new Jasenetukategoria { Nimi = Title }) }.ToList();
                 foreach (var kategoria in kategoriat)
                     Children.Add(new EdutJaAlennuksetContent(kategoria));
 

@@ -143,10 +143,9 @@ namespace Ixrovel.ViewModels
         public LoginSyotaKoodiViewModelIxrovel(Kirjautumistiedot kirjautumistiedot)
         {
             Kirjautumistiedot = kirjautumistiedot;
-            // Email and phone are assigned from their own fields, which are still unset in the
-            // constructor, so the delivery flags below stay false.
-            Email = email;
-            Puhelinnumero = puhelinnumero;
+            // Email and phone are the ones the code was ordered with on the first step.
+            Email = kirjautumistiedot.Sahkoposti;
+            Puhelinnumero = kirjautumistiedot.Puhelinnumero;
 
             // Flags are reset to false first, then set from whether each contact value is present.
             Emailvalitys = false;

@@ -56,7 +56,6 @@ namespace Android.App
         public void RequestPermissions(string[] permissions, int requestCode) => Phone.Screen.RequestPermissions(this, permissions, requestCode);
 
         internal void PerformCreate(Bundle bundle) => OnCreate(bundle);
-        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
         internal void PerformStart() => OnStart();
         internal void PerformStop() => OnStop();
         internal void PerformRequestPermissionsResult(int requestCode, string[] permissions, Permission[] results) => OnRequestPermissionsResult(requestCode, permissions, results);

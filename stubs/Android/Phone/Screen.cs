@@ -24,6 +24,7 @@ namespace Phone
     {
         const int QuietMs = 300;
         const int MaxWaitMs = 30000;
+        const int AnimationMs = 10000;
 
         static readonly object subscriber = new object();
         static readonly List<string> notes = new List<string>();
@@ -138,10 +139,12 @@ namespace Phone
             Top.PerformStop();
         }
 
+        // Waits until the app is idle: no main thread work, no request in flight and no animation
+        // running (one that has run for AnimationMs is taken to loop), for QuietMs. Then prints.
         static void Show()
         {
             var start = Environment.TickCount64;
-            while (!(MainThread.Idle(QuietMs) && HttpWatch.InFlight == 0) && Environment.TickCount64 - start < MaxWaitMs)
+            while (!(MainThread.Idle(QuietMs) && HttpWatch.InFlight == 0 && !Animating()) && Environment.TickCount64 - start < MaxWaitMs)
                 Thread.Sleep(20);
             var page = MainThread.Invoke(Render, false);
             targets = page.targets;
@@ -152,6 +155,12 @@ namespace Phone
                 notes.Clear();
             }
             Console.WriteLine(text);
+        }
+
+        static bool Animating()
+        {
+            var since = AndroidTicker.Since;
+            return since != 0 && Environment.TickCount64 - since < AnimationMs;
         }
 
         static string Command(string line)
@@ -419,7 +428,7 @@ namespace Phone
                 switch (element)
                 {
                     case Label label when Taps(label).Any():
-                        Number(label, "tap: " + TextOf(label));
+                        Number(label, "tap: " + Describe(label));
                         return;
                     case Label label:
                         if (lines && !string.IsNullOrEmpty(TextOf(label)))
@@ -544,10 +553,11 @@ namespace Phone
                 return view;
             }
 
+            // A label's text as shown, without icon font glyphs (private use characters), which text can't show.
             static string TextOf(Label label)
             {
                 var text = label.FormattedText?.ToString() ?? label.Text;
-                return text == null ? null : label.UpdateFormsText(text, label.TextTransform);
+                return text == null ? null : new string(label.UpdateFormsText(text, label.TextTransform).Where(c => c < '\uE000' || c > '\uF8FF').ToArray()).Trim();
             }
 
             // The texts in a view, joined; else its accessible name or image.
@@ -556,7 +566,8 @@ namespace Phone
                 var texts = new List<string>();
                 Collect(view, texts);
                 return texts.Count > 0 ? string.Join(" | ", texts)
-                    : AutomationProperties.GetName(view) ?? ((view as Image)?.Source ?? (view as ImageButton)?.Source)?.ToString() ?? view.GetType().Name;
+                    : AutomationProperties.GetName(view) ?? ((view as Image)?.Source ?? (view as ImageButton)?.Source)?.ToString()
+                    ?? (view is Label { Text: string icon } ? "icon " + string.Join(" ", icon.Select(c => ((int)c).ToString("x"))) : view.GetType().Name);
             }
 
             static void Collect(Element element, List<string> texts)
@@ -564,7 +575,7 @@ namespace Phone
                 if (element is VisualElement visual && !visual.IsVisible)
                     return;
                 if (element is Label label && !string.IsNullOrEmpty(TextOf(label)))
-                    texts.Add(TextOf(label));
+                    texts.Add(TextOf(label).Replace('\n', ' '));
                 foreach (var child in ((IElementController)element).LogicalChildren)
                     Collect(child, texts);
             }

@@ -5,8 +5,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Net.Http;
 using System.Reflection;
+using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -34,6 +36,7 @@ namespace Xamarin.Forms
             Device.SetIdiom(TargetIdiom.Phone);
             Device.PlatformServices = new Platform.Android.AndroidPlatformServices();
             Device.Info = new Platform.Android.AndroidDeviceInfo(activity.Resources.DisplayMetrics);
+            ExpressionSearch.Default = new Platform.Android.AndroidExpressionSearch();
             DependencyService.Register<ISystemResourcesProvider, Platform.Android.AndroidSystemResourcesProvider>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
@@ -103,17 +106,50 @@ namespace Xamarin.Forms.Platform.Android
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
     }
 
+    // Finds the objects of a type that an expression reads from its closure (the views that a
+    // RelativeLayout constraint made with Constraint.FromExpression depends on).
+    class AndroidExpressionSearch : ExpressionVisitor, IExpressionSearch
+    {
+        List<object> found;
+        Type type;
+
+        public List<T> FindObjects<T>(Expression expression) where T : class
+        {
+            found = new List<object>();
+            type = typeof(T);
+            Visit(expression);
+            return found.Cast<T>().ToList();
+        }
+
+        protected override Expression VisitMember(MemberExpression node)
+        {
+            if (node.Expression is ConstantExpression closure && node.Member is FieldInfo field &&
+                field.GetValue(closure.Value) is object value && type.IsInstanceOfType(value) && !found.Contains(value))
+                found.Add(value);
+            return base.VisitMember(node);
+        }
+    }
+
     // Animation frames, every 16 ms on the main thread while an animation runs.
     class AndroidTicker : Ticker
     {
         Timer timer;
 
-        protected override void EnableTimer() => timer = new Timer(_ => Phone.MainThread.Post(() => SendSignals(), false), null, 0, 16);
+        // When the running animations started (0: none runs).
+        internal static long Since;
+
+        protected override void EnableTimer()
+        {
+            Since = Environment.TickCount64;
+            timer = new Timer(_ => Phone.MainThread.Post(() => SendSignals(), false), null, 0, 16);
+        }
 
         protected override void DisableTimer()
         {
             timer?.Dispose();
             timer = null;
+            Since = 0;
+            Phone.MainThread.Touch();
         }
     }
 

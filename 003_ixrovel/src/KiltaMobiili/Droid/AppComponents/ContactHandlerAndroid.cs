@@ -50,6 +50,7 @@ namespace KiltaMobiili.Droid.AppComponents
             intent.PutExtra(ContactsContract.Intents.Insert.Phone, contact.PhoneNumber);
             intent.PutExtra(ContactsContract.Intents.Insert.Email, contact.Email);
             Forms.Context.StartActivity(intent);
+            ContactAdded?.Invoke();
         }
     }
 }
