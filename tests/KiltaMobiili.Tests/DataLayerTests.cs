@@ -76,23 +76,24 @@ namespace KiltaMobiili.Tests
         [Fact]
         public void ValidatorsMarkInvalidFields()
         {
-            var nimi = new Entry { Placeholder = "Etunimi" };
+            var nimi = new Entry();
             var email = new Entry { Text = "maija@" };
             var puhelin = new Entry { Text = "+358 40 123 4567" };
+            var lomake = new StackLayout { Children = { nimi, email, puhelin } };
             var manager = new ValidationManager();
             manager.AddFieldValidator(ValidatorBuilder.GetRequiredEntryValidator(nimi, "Etunimi", true, "{0} on pakollinen tieto."));
             manager.AddFieldValidator(ValidatorBuilder.GetEmailFormatEntryValidator(email, "Sähköposti", false));
             manager.AddFieldValidator(ValidatorBuilder.GetPhoneNumberFormatEntryValidator(puhelin, "Puhelin", true));
 
             Assert.False(manager.Validate());
-            Assert.Equal("Etunimi on pakollinen tieto.", nimi.Placeholder);
+            Assert.Equal("Etunimi on pakollinen tieto.", ((Label)lomake.Children[1]).Text);
             Assert.Equal(Color.Red, email.TextColor);
             Assert.NotEqual(Color.Red, puhelin.TextColor);
 
             nimi.Text = "Maija";
             email.Text = "maija@example.fi";
             Assert.True(manager.Validate());
-            Assert.Equal("Etunimi", nimi.Placeholder);
+            Assert.False(lomake.Children[1].IsVisible);
         }
     }
 }

@@ -36,8 +36,8 @@ namespace KiltaMobiili.Tests
             program.Send("type 4");
             program.Send("type 9 matti.example.com");
             string virhe = program.Send("tap 10");
-            Assert.Contains("[4] entry \"Postiosoite on pakollinen tieto.\": \n", virhe);
-            Assert.Contains("[9] entry \"Sähköposti on virheellinen.\": matti.example.com\n", virhe);
+            Assert.Contains("[4] entry \"\": \nPostiosoite on pakollinen tieto.\n", virhe);
+            Assert.Contains("[9] entry \"\": matti.example.com\nSähköposti on virheellinen.\n", virhe);
             Assert.Contains("Tarkista tiedot.", virhe);
             Assert.Equal(calls, program.Calls("/api/taho/1001"));
 

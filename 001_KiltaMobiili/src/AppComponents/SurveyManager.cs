@@ -14,7 +14,6 @@ namespace KiltaMobiili.AppComponents
         public int SurveyKiltaId { get; set; }
         public string SurveyHash { get; set; }
         public string Title { get; set; }
-        public KyselyTyyppi Tyyppi { get; set; }
         public bool IsAnswered { get; set; }
 
         /// <summary>

@@ -54,12 +54,11 @@ namespace KiltaMobiili.AppComponents
 
         /// <summary>
         /// An address the map app opens, e.g. "Kauppakatu 1, Helsinki" gives
-        /// "geo:0,0?q=Kauppakatu%201%2C%20Helsinki" (on iOS an Apple Maps link).
+        /// "geo:0,0?q=Kauppakatu%201%2C%20Helsinki".
         /// </summary>
         public static string GetMapUri(string osoite)
         {
-            string haku = Uri.EscapeDataString(osoite ?? "");
-            return Device.RuntimePlatform == Device.iOS ? "http://maps.apple.com/?q=" + haku : "geo:0,0?q=" + haku;
+            return "geo:0,0?q=" + Uri.EscapeDataString(osoite ?? "");
         }
 
         /// <summary>

@@ -10,17 +10,11 @@ namespace KiltaMobiili.BLL
         {
             Data = data;
             Type = type;
-            ExpiresIn = expiresIn;
         }
 
         public string Data { get; }
 
         public TokenType Type { get; }
-
-        /// <summary>
-        /// Seconds until the token expires; 0 when unknown.
-        /// </summary>
-        public int ExpiresIn { get; }
 
         public override string ToString()
         {

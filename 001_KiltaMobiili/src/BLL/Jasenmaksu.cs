@@ -19,6 +19,8 @@ namespace KiltaMobiili.BLL
         /// </summary>
         public Dictionary<string, string> MaksuParams { get; set; }
 
+        public DateTime? Tositepvm { get; set; }
+
         public JasenmaksuTila Tila { get; set; }
         public JasenmaksuTyyppi Tyyppi { get; set; }
     }
@@ -34,12 +36,6 @@ namespace KiltaMobiili.BLL
     {
         Jasenmaksu,
         Vapautus
-    }
-
-    public enum MaksujenTyyppi
-    {
-        NORMAALI,
-        VAPAUTUS
     }
 
     /// <summary>

@@ -23,21 +23,6 @@ namespace KiltaMobiili.ViewModels
             item.PropertyChanged += Item_PropertyChanged;
         }
 
-        protected override void RemoveItem(int index)
-        {
-            this[index].PropertyChanged -= Item_PropertyChanged;
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (T item in this)
-            {
-                item.PropertyChanged -= Item_PropertyChanged;
-            }
-            base.ClearItems();
-        }
-
         private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             int index = IndexOf((T)sender);

@@ -126,7 +126,7 @@ namespace KiltaMobiili.WebApi
                 if (vastaus.IsSuccessStatusCode)
                 {
                     JObject tokenit = JObject.Parse(await vastaus.Content.ReadAsStringAsync());
-                    AuthenticationToken = new AuthenticationToken((string)tokenit["access_token"], TokenType.OAuth, (int?)tokenit["expires_in"] ?? 0);
+                    AuthenticationToken = new AuthenticationToken((string)tokenit["access_token"], TokenType.OAuth, 0);
                     PersistentSettings.RefreshToken = (string)tokenit["refresh_token"] ?? PersistentSettings.RefreshToken;
                 }
                 else if (grantType == "refresh_token" && vastaus.StatusCode == HttpStatusCode.Unauthorized)

@@ -22,9 +22,7 @@ namespace Android.App
 
     public enum Result
     {
-        Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     public class Application : Context

@@ -1,6 +1,7 @@
-// Stands in for Android.Views, Android.Widget, Android.Graphics and Android.Webkit of Xamarin.Android:
-// the native views that renderers create, toasts (shown on the phone's screen as "toast: <text>"), and
-// a web view that reports each page it loads to its client.
+// Stands in for Android.Views, Android.Widget, Android.Graphics, Android.Webkit and Java.Util of
+// Xamarin.Android, and Google.Android.Material's Snackbar: the native views that renderers create, toasts
+// (shown on the phone's screen as "toast: <text>"), a web view that reports each page it loads to its
+// client, and the phone's locale.
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -24,7 +25,6 @@ namespace Android.Widget
     {
         public TextView(Context context) : base(context) { }
 
-        public string Text { get; set; }
         public Typeface Typeface { get; set; }
         public Color TextColor { get; private set; }
 
@@ -91,8 +91,6 @@ namespace Android.Webkit
 
         public WebView(Context context) : base(context) { }
 
-        public string Url { get; private set; }
-
         public void SetWebViewClient(WebViewClient client) => this.client = client;
 
         public void StopLoading() => stopped = true;
@@ -107,10 +105,8 @@ namespace Android.Webkit
             {
                 stopped = false;
                 client.OnPageStarted(this, url, null);
-                if (stopped)
-                    return;
-                Url = url;
-                client.OnPageFinished(this, url);
+                if (!stopped)
+                    client.OnPageFinished(this, url);
             });
         }
     }
@@ -153,7 +149,6 @@ namespace Google.Android.Material.Snackbar
     public class Snackbar
     {
         public const int LengthShort = -1;
-        public const int LengthLong = 0;
 
         string text;
 

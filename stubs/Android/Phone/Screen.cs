@@ -3,7 +3,6 @@
 // (tap N | type N <text> | pick N <index> | date N <yyyy-mm-dd> | toggle N | tab N | back |
 // answer <button text> | sleep | resume | wait | quit), doing for each what the platform does.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -204,9 +203,8 @@ namespace Phone
                 case ("tap", _):
                 case ("tab", Page _):
                 case ("toggle", Switch _):
-                case ("toggle", CheckBox _):
                     return Tap(target);
-                case ("type", InputView input) when !input.IsReadOnly:
+                case ("type", InputView input):
                     input.Text = input.MaxLength >= 0 && text.Length > input.MaxLength ? text.Substring(0, input.MaxLength) : text;
                     return null;
                 case ("pick", Picker picker) when int.TryParse(text.Length > 0 ? text : "-", out var index) && index >= 0 && index < picker.Items.Count:
@@ -233,14 +231,8 @@ namespace Phone
                 case Button button:
                     button.SendClicked();
                     break;
-                case ImageButton button:
-                    button.SendClicked();
-                    break;
                 case Switch toggle:
                     toggle.IsToggled = !toggle.IsToggled;
-                    break;
-                case CheckBox box:
-                    box.IsChecked = !box.IsChecked;
                     break;
                 case Row row:
                     row.Tap();
@@ -262,7 +254,7 @@ namespace Phone
                 case AlertArguments alert when text == null || text == alert.Accept || text == alert.Cancel:
                     alert.SetResult(text != null && text == alert.Accept);
                     break;
-                case ActionSheetArguments sheet when text == null || text == sheet.Cancel || text == sheet.Destruction || sheet.Buttons.Contains(text):
+                case ActionSheetArguments sheet when text == null || text == sheet.Cancel || sheet.Buttons.Contains(text):
                     sheet.SetResult(text ?? sheet.Cancel);
                     break;
                 case null:
@@ -275,7 +267,7 @@ namespace Phone
         }
 
         // The pages shown, outermost first: the top modal page or the main page, and the current page of
-        // each navigation, tabbed or flyout page in it.
+        // each navigation or tabbed page in it.
         static List<Page> Chain()
         {
             var list = new List<Page>();
@@ -289,7 +281,6 @@ namespace Phone
         {
             NavigationPage navigation => navigation.CurrentPage,
             MultiPage<Page> tabs => tabs.CurrentPage,
-            FlyoutPage flyout => flyout.Detail,
             _ => null
         };
 
@@ -328,14 +319,14 @@ namespace Phone
                     page.Line($"alert: {alert.Title} / {alert.Message}  answers: {string.Join(", ", new[] { alert.Accept, alert.Cancel }.Where(a => a != null))}");
                     break;
                 case ActionSheetArguments sheet:
-                    page.Line($"alert: {sheet.Title}  answers: {string.Join(", ", sheet.Buttons.Append(sheet.Destruction).Append(sheet.Cancel).Where(a => a != null))}");
+                    page.Line($"alert: {sheet.Title}  answers: {string.Join(", ", sheet.Buttons.Append(sheet.Cancel).Where(a => a != null))}");
                     break;
             }
             return (page.Text.ToString(), page.Targets);
         }
 
         static IEnumerable<TapGestureRecognizer> Taps(View view) =>
-            view.GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired <= 1);
+            view.GestureRecognizers.OfType<TapGestureRecognizer>();
 
         static void EnsureRenderer(VisualElement element)
         {
@@ -363,11 +354,6 @@ namespace Phone
                     List.NotifyRowTapped(Index, Cell);
                 else if (Items is SelectableItemsView selectable && selectable.SelectionMode == SelectionMode.Single)
                     selectable.SelectedItem = Item;
-                else if (Items is SelectableItemsView multiple && multiple.SelectionMode == SelectionMode.Multiple)
-                {
-                    if (!multiple.SelectedItems.Remove(Item))
-                        multiple.SelectedItems.Add(Item);
-                }
                 if (View != null)
                     foreach (var tap in Taps(View).ToList())
                         tap.SendTapped(View);
@@ -437,20 +423,14 @@ namespace Phone
                     case Button button:
                         Number(button, "button: " + button.UpdateFormsText(button.Text, button.TextTransform));
                         return;
-                    case ImageButton button:
-                        Number(button, "button: " + Describe(button));
-                        return;
                     case InputView input:
-                        var kind = input is Editor ? "editor" : input is SearchBar ? "search" : "entry";
-                        var placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder ?? (input as SearchBar)?.Placeholder;
+                        var kind = input is Editor ? "editor" : "entry";
+                        var placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder;
                         var text = input is Entry entry && entry.IsPassword ? new string('*', input.Text?.Length ?? 0) : input.Text;
                         Number(input, $"{kind} \"{placeholder}\": {text}");
                         return;
                     case Switch toggle:
                         Number(toggle, $"switch{Caption(toggle)}: {(toggle.IsToggled ? "on" : "off")}");
-                        return;
-                    case CheckBox box:
-                        Number(box, $"checkbox{Caption(box)}: {(box.IsChecked ? "on" : "off")}");
                         return;
                     case Picker picker:
                         Number(picker, $"picker {picker.Title}: {(picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "")} ({string.Join(", ", picker.Items.Select((t, i) => $"{i} {t}"))})");
@@ -488,35 +468,22 @@ namespace Phone
 
             void PrintItems(ItemsView items)
             {
-                var structured = items as StructuredItemsView;
-                WalkObject(items, structured?.Header, structured?.HeaderTemplate);
                 var source = items.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
                 if (source.Count == 0)
                     WalkObject(items, items.EmptyView, items.EmptyViewTemplate);
-                var grouped = items is GroupableItemsView groupable && groupable.IsGrouped ? groupable : null;
                 foreach (var item in source)
-                {
-                    if (grouped == null)
-                    {
-                        PrintRow(new Row { Items = items, Item = item, View = RowView(items, item, items.ItemTemplate) }, false);
-                        continue;
-                    }
-                    WalkObject(items, item, grouped.GroupHeaderTemplate);
-                    foreach (var member in ((IEnumerable)item).Cast<object>())
-                        PrintRow(new Row { Items = items, Item = member, View = RowView(items, member, items.ItemTemplate) }, false);
-                }
+                    PrintRow(new Row { Items = items, Item = item, View = RowView(items, item, items.ItemTemplate) }, false);
+                var structured = items as StructuredItemsView;
                 WalkObject(items, structured?.Footer, structured?.FooterTemplate);
             }
 
-            // A header, footer or empty view: a view, a text, or content made from its template.
+            // A footer or empty view: a view, or content made from its template.
             void WalkObject(ItemsView items, object value, DataTemplate template)
             {
                 if (template != null)
                     Walk(RowView(items, value ?? template, template), true);
                 else if (value is View view)
                     Walk(view, true);
-                else if (value != null && !(value is IEnumerable && !(value is string)))
-                    Line(value.ToString());
             }
 
             void PrintRow(Row row, bool selectable)
@@ -525,8 +492,7 @@ namespace Phone
                     return;
                 if (row.View != null)
                     EnsureRenderer(row.View);
-                var text = row.Cell is TextCell cell ? string.Join(" | ", new[] { cell.Text, cell.Detail }.Where(t => !string.IsNullOrEmpty(t)))
-                    : row.View != null ? Describe(row.View) : row.Item?.ToString();
+                var text = row.View != null ? Describe(row.View) : row.Item?.ToString();
                 selectable |= row.Items is SelectableItemsView s && s.SelectionMode != SelectionMode.None || row.View != null && Taps(row.View).Any();
                 if (selectable)
                     Number(row, "row: " + text);
@@ -556,17 +522,17 @@ namespace Phone
             // A label's text as shown, without icon font glyphs (private use characters), which text can't show.
             static string TextOf(Label label)
             {
-                var text = label.FormattedText?.ToString() ?? label.Text;
+                var text = label.Text;
                 return text == null ? null : new string(label.UpdateFormsText(text, label.TextTransform).Where(c => c < '\uE000' || c > '\uF8FF').ToArray()).Trim();
             }
 
-            // The texts in a view, joined; else its accessible name or image.
+            // The texts in a view, joined; else its image.
             static string Describe(View view)
             {
                 var texts = new List<string>();
                 Collect(view, texts);
                 return texts.Count > 0 ? string.Join(" | ", texts)
-                    : AutomationProperties.GetName(view) ?? ((view as Image)?.Source ?? (view as ImageButton)?.Source)?.ToString()
+                    : (view as Image)?.Source?.ToString()
                     ?? (view is Label { Text: string icon } ? "icon " + string.Join(" ", icon.Select(c => ((int)c).ToString("x"))) : view.GetType().Name);
             }
 

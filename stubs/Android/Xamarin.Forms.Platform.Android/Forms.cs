@@ -1,6 +1,6 @@
 // Stands in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init, which gives
 // Xamarin.Forms this phone's services (main thread, timers, sizes, the app's assemblies), its screen and
-// system styles, and registers the renderers exported with [assembly: ExportRenderer] and the
+// system resources, and registers the renderers exported with [assembly: ExportRenderer] and the
 // [assembly: Dependency] classes of the app's assemblies.
 using System;
 using System.IO;
@@ -79,11 +79,6 @@ namespace Xamarin.Forms.Platform.Android
             NamedSize.Small => 14,
             NamedSize.Medium => 17,
             NamedSize.Large => 22,
-            NamedSize.Body => 16,
-            NamedSize.Header => 96,
-            NamedSize.Title => 24,
-            NamedSize.Subtitle => 16,
-            NamedSize.Caption => 12,
             _ => targetElementType == typeof(Entry) || targetElementType == typeof(Editor) ? 18 : 14
         };
 
@@ -168,17 +163,10 @@ namespace Xamarin.Forms.Platform.Android
         public override double ScalingFactor { get; }
     }
 
-    // The system text styles of Device.Styles, sized by the phone's named sizes.
+    // The system resources under the app's own: the app uses none of the system text styles
+    // (Device.Styles), so the dictionary is empty.
     class AndroidSystemResourcesProvider : ISystemResourcesProvider
     {
-        public IResourceDictionary GetSystemResources()
-        {
-            var resources = new ResourceDictionary();
-            foreach (var (key, size) in new[] { (Device.Styles.TitleStyleKey, NamedSize.Title), (Device.Styles.SubtitleStyleKey, NamedSize.Subtitle),
-                (Device.Styles.BodyStyleKey, NamedSize.Body), (Device.Styles.CaptionStyleKey, NamedSize.Caption),
-                (Device.Styles.ListItemTextStyleKey, NamedSize.Default), (Device.Styles.ListItemDetailTextStyleKey, NamedSize.Small) })
-                resources[key] = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize(size, typeof(Label)) } } };
-            return resources;
-        }
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 }

@@ -10,15 +10,13 @@ namespace Xamarin.Forms.Platform.Android
 {
     public interface IVisualElementRenderer
     {
-        VisualElement Element { get; }
         void SetElement(VisualElement element);
     }
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement) => (OldElement, NewElement) = (oldElement, newElement);
+        public ElementChangedEventArgs(TElement newElement) => NewElement = newElement;
 
-        public TElement OldElement { get; }
         public TElement NewElement { get; }
     }
 
@@ -27,16 +25,13 @@ namespace Xamarin.Forms.Platform.Android
         protected VisualElementRenderer(Context context) : base(context) { }
 
         public TElement Element { get; private set; }
-        VisualElement IVisualElementRenderer.Element => Element;
 
+        // The phone gives each renderer its element once.
         public void SetElement(VisualElement element)
         {
-            var oldElement = Element;
-            if (oldElement != null)
-                oldElement.PropertyChanged -= OnElementPropertyChanged;
             Element = (TElement)element;
             Element.PropertyChanged += OnElementPropertyChanged;
-            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TElement>(Element));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) { }
@@ -57,36 +52,14 @@ namespace Xamarin.Forms.Platform.Android
     {
         public ButtonRenderer(Context context) : base(context) { }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
-        {
-            if (Control == null)
-                SetNativeControl(new global::Android.Widget.Button(Context));
-            Control.Text = e.NewElement.Text;
-        }
-
-        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == Button.TextProperty.PropertyName)
-                Control.Text = Element.Text;
-        }
+        protected override void OnElementChanged(ElementChangedEventArgs<Button> e) => SetNativeControl(new global::Android.Widget.Button(Context));
     }
 
     public class LabelRenderer : ViewRenderer<Label, global::Android.Widget.TextView>
     {
         public LabelRenderer(Context context) : base(context) { }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
-        {
-            if (Control == null)
-                SetNativeControl(new global::Android.Widget.TextView(Context));
-            Control.Text = e.NewElement.Text;
-        }
-
-        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == Label.TextProperty.PropertyName)
-                Control.Text = Element.Text;
-        }
+        protected override void OnElementChanged(ElementChangedEventArgs<Label> e) => SetNativeControl(new global::Android.Widget.TextView(Context));
     }
 
     public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
@@ -97,22 +70,8 @@ namespace Xamarin.Forms.Platform.Android
 
         protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
         {
-            if (Control == null)
-            {
-                SetNativeControl(new global::Android.Webkit.WebView(Context));
-                Control.SetWebViewClient(new FormsWebViewClient(this));
-            }
-            Load();
-        }
-
-        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == WebView.SourceProperty.PropertyName)
-                Load();
-        }
-
-        void Load()
-        {
+            SetNativeControl(new global::Android.Webkit.WebView(Context));
+            Control.SetWebViewClient(new FormsWebViewClient(this));
             if (Element.Source is UrlWebViewSource url)
                 Control.LoadUrl(url.Url);
             else if (Element.Source is HtmlWebViewSource html)

@@ -5,29 +5,37 @@ using Xamarin.Forms;
 namespace KiltaMobiili.AppComponents.Validation
 {
     /// <summary>
-    /// Checks the text of one entry. An invalid entry shows its message as the placeholder and
-    /// its text in red; a valid one gets its own placeholder and colour back.
+    /// Checks the text of one entry. An invalid entry shows its text in red and its message in a
+    /// label under it; a valid one gets its own colour back and the label is hidden.
     /// </summary>
     public class EntryValidator
     {
         private readonly Entry _entry;
         private readonly Func<string, string> _virhe;
-        private readonly string _placeholder;
         private readonly Color _tekstinVari;
+        private Label _viesti;
 
         /// <param name="virhe">Gives the message for an invalid text, null for a valid one.</param>
         public EntryValidator(Entry entry, Func<string, string> virhe)
         {
             _entry = entry;
             _virhe = virhe;
-            _placeholder = entry.Placeholder;
             _tekstinVari = entry.TextColor;
         }
 
         public bool Validate()
         {
             string viesti = _virhe(_entry.Text?.Trim() ?? string.Empty);
-            _entry.Placeholder = viesti ?? _placeholder;
+            if (viesti != null && _viesti == null && _entry.Parent is Layout<View> layout)
+            {
+                _viesti = new Label { TextColor = Color.Red };
+                layout.Children.Insert(layout.Children.IndexOf(_entry) + 1, _viesti);
+            }
+            if (_viesti != null)
+            {
+                _viesti.Text = viesti;
+                _viesti.IsVisible = viesti != null;
+            }
             _entry.TextColor = viesti == null ? _tekstinVari : Color.Red;
             return viesti == null;
         }

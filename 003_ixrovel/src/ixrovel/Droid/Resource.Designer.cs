@@ -28,9 +28,6 @@ namespace ixrovel.Droid {
 		
 		public partial class Style {
 			
-			// aapt resource value: 0x7f100000
-			public const int Theme_Splash = 2131755008;
-			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
