@@ -59,8 +59,16 @@ namespace MembersApi
             api.MapPost("/oauth/revoke", async (HttpRequest pyynto) =>
             {
                 string refresh = (await pyynto.ReadFormAsync())["token"].ToString();
-                Peru(refresh);
+                Peru((r, id) => r == refresh);
                 return Results.Ok();
+            });
+            api.MapGet("/appupdate", (string? platform, string? appVersion) =>
+            {
+                var versiot = data["Versiot"]?[platform ?? ""];
+                string tila = versiot == null || !Version.TryParse(appVersion, out var oma) ? "UpToDate"
+                    : oma < Version.Parse((string)versiot["Pienin"]!) ? "UpdateNecessary"
+                    : oma < Version.Parse((string)versiot["Uusin"]!) ? "UpdateAvailable" : "UpToDate";
+                return Results.Json(new { StatusCode = tila });
             });
 
             // Everything else answers only with a valid access token, and only for its own member.
@@ -86,17 +94,27 @@ namespace MembersApi
                     taho[nimi] = arvo?.DeepClone();
                 return Results.Json(taho);
             });
-            jasen.MapGet("/jasenyys", (HttpContext c) => Taulukko(Lista(J(c), "Jasenyydet")
+            jasen.MapPost("/taho/{tahoId}/pushtoken", (HttpContext c, JsonObject laite) => { J(c)["PushToken"] = laite.DeepClone(); return Results.Ok(); });
+            jasen.MapPost("/taho/{tahoId}/logoff", (HttpContext c) =>
+            {
+                int tahoId = (int)J(c)["Taho"]!["TahoId"]!;
+                Peru((r, id) => id == tahoId);
+                return Results.Ok();
+            });
+            jasen.MapGet("/jasenyys", (HttpContext c, int? jasenlajiId, int? jasenyhdistysId) => Taulukko(Lista(J(c), "Jasenyydet")
+                .Where(j => jasenlajiId == null || (int)j["JasenlajiId"]! == jasenlajiId)
+                .Where(j => jasenyhdistysId == null || (int)j["JasenyhdistysId"]! == jasenyhdistysId)
                 .Select(j => { var kopio = j.DeepClone(); kopio["Jasenyhdistys"] = Organisaatio((int)j["JasenyhdistysId"]!)?.DeepClone(); return kopio; })));
             jasen.MapGet("/luottamustoimi", (HttpContext c) => Taulukko(Lista(J(c), "Luottamustoimet")));
             jasen.MapGet("/ansiomerkki", (HttpContext c) => Taulukko(Lista(J(c), "Ansiomerkit")));
             jasen.MapGet("/kayttajanasetus", (HttpContext c) => Taulukko(Lista(J(c), "KayttajanAsetukset")));
-            jasen.MapGet("/mobiiliviesti", (HttpContext c, int? viimeisinId) => Taulukko(Lista(J(c), "Viestit")
-                .Where(v => (int)v["Id"]! > (viimeisinId ?? 0))));
+            jasen.MapGet("/mobiiliviesti", (HttpContext c, int? viimeisinId, DateTime? alkaen) => Taulukko(Lista(J(c), "Viestit")
+                .Where(v => (int)v["Id"]! > (viimeisinId ?? 0) && !(Aika(v["Luotu"]) <= alkaen))));
             jasen.MapGet("/rooli", (HttpContext c) => Taulukko(Lista(data, "Roolit").Where(r => Yhdistykset(J(c)).Contains((int)r["OrganisaatioId"]!))));
             jasen.MapGet("/tapahtuma", (HttpContext c) => Taulukko(Tapahtumat(J(c))));
             jasen.MapGet("/tapahtumailmoittautuminen", (HttpContext c, int tapahtumaId) => Taulukko(Lista(data, "Ilmoittautumiset")
                 .Where(i => (int)i["TilaisuusId"]! == tapahtumaId && (int)i["HenkiloId"]! == (int)J(c)["Taho"]!["TahoId"]!)));
+            jasen.MapPost("/tapahtumailmoittautuminen", Ilmoittaudu);
             jasen.MapGet("/yhteystieto", () => Taulukko(Lista(data, "Yhteystiedot").Where(y => y["OrganisaatiotyyppiId"] == null)));
             jasen.MapGet("/yhteystieto/organisaatiot", (HttpContext c, string? jasenlajit) => Taulukko(Lista(data, "Yhteystiedot")
                 .Where(y => (jasenlajit ?? "").Split(',').Contains(y["OrganisaatiotyyppiId"]?.ToString()) && Organisaatiot(J(c)).Contains((int)y["OrganisaatioId"]!))));
@@ -147,7 +165,30 @@ namespace MembersApi
                 return Results.StatusCode(401);
             string access = Convert.ToHexString(RandomNumberGenerator.GetBytes(32));
             tokenit[access] = (tahoId.Value, DateTime.UtcNow + tokeninIka, refresh);
-            return Results.Json(new { access_token = access, refresh_token = refresh });
+            return Results.Json(new { access_token = access, token_type = "bearer", expires_in = (int)tokeninIka.TotalSeconds, refresh_token = refresh });
+        }
+
+        /// <summary>
+        /// Registers the member to an event they can see, or updates or cancels (Perunut set) their
+        /// registration; a new active one needs an open registration and a free place (else 409).
+        /// </summary>
+        private IResult Ilmoittaudu(HttpContext c, JsonObject ilmo)
+        {
+            int id = (int)J(c)["Taho"]!["TahoId"]!;
+            var tapahtuma = Tapahtumat(J(c)).FirstOrDefault(t => (int)t["Id"]! == (int?)ilmo["TilaisuusId"]);
+            if ((int?)ilmo["HenkiloId"] != id || tapahtuma == null)
+                return Results.StatusCode(403);
+            var kaikki = data["Ilmoittautumiset"]!.AsArray();
+            var vanha = Lista(data, "Ilmoittautumiset").FirstOrDefault(i => (int)i["HenkiloId"]! == id && (int)i["TilaisuusId"]! == (int)tapahtuma["Id"]!);
+            int varatut = Lista(data, "Ilmoittautumiset").Count(i => i != vanha && (int)i["TilaisuusId"]! == (int)tapahtuma["Id"]! && i["Perunut"] == null);
+            if (ilmo["Perunut"] == null && ((bool?)tapahtuma["VoikoIlmoittautua"] != true || Aika(tapahtuma["IlmoittautuminenPaattyy"]) < DateTime.Now || varatut >= ((int?)tapahtuma["Paikkoja"] ?? int.MaxValue)))
+                return Results.StatusCode(409);
+            var uusi = ilmo.DeepClone().AsObject();
+            uusi["Id"] = vanha?["Id"]?.DeepClone() ?? Lista(data, "Ilmoittautumiset").Select(i => (int)i["Id"]!).DefaultIfEmpty().Max() + 1;
+            uusi["Luotu"] = vanha?["Luotu"]?.DeepClone() ?? DateTime.Now.ToString("s");
+            kaikki.Remove(vanha);
+            kaikki.Add(uusi);
+            return Results.Json(uusi);
         }
 
         /// <summary>
@@ -176,12 +217,14 @@ namespace MembersApi
         private IEnumerable<JsonNode> Tapahtumat(JsonNode jasen) => Lista(data, "Tapahtumat").Where(t => Organisaatiot(jasen).Contains((int)t["JarjestajaId"]!));
 
         /// <summary>
-        /// Revokes the refresh token and the access tokens given with it.
+        /// Revokes the refresh tokens, and the access tokens given with them, that match (refresh
+        /// token, member id).
         /// </summary>
-        private void Peru(string refresh)
+        private void Peru(Func<string, int, bool> ehto)
         {
-            refreshTokenit.Remove(refresh);
-            foreach (var token in tokenit.Where(t => t.Value.Refresh == refresh).ToList())
+            foreach (var refresh in refreshTokenit.Where(r => ehto(r.Key, r.Value)).ToList())
+                refreshTokenit.Remove(refresh.Key);
+            foreach (var token in tokenit.Where(t => ehto(t.Value.Refresh, t.Value.TahoId)).ToList())
                 tokenit.Remove(token.Key);
         }
 
