@@ -1,7 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using Xunit;
 using static KiltaMobiili.Tests.RunningProgram;
 
@@ -64,10 +61,7 @@ namespace KiltaMobiili.Tests
         [Fact]
         public void MemberWithoutDataSeesEmptyTextsAndNewsFetchError()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string closed = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/rss";
-            listener.Stop();
+            string closed = "http://127.0.0.1:" + FreePort() + "/rss";
             using var program = new RunningProgram(closed, new string[0]).SignIn("Laine", "0509876543");
 
             Assert.Contains("Ei tulevia tapahtumia", program.Send(Tap(program.Page, "Tapahtumat")));

@@ -34,10 +34,7 @@ namespace KiltaMobiili.Tests
         public RunningProgram(string rssUrl, string[] extras)
         {
             this.rssUrl = rssUrl;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = FreePort();
             url = "http://127.0.0.1:" + port;
 
             try
@@ -109,7 +106,6 @@ namespace KiltaMobiili.Tests
             return code;
         }
 
-        /// <summary>Sends quit and returns the phone's exit code.</summary>
         /// <summary>Signs in on the login page with a code ordered for the member; returns this program on the front page.</summary>
         public RunningProgram SignIn(string sukunimi, string matkapuhelin)
         {
@@ -125,6 +121,7 @@ namespace KiltaMobiili.Tests
         public static string Tap(string page, string text) =>
             "tap " + Regex.Match(page, @"\[(\d+)\] tap: " + Regex.Escape(text)).Groups[1].Value;
 
+        /// <summary>Sends quit and returns the phone's exit code.</summary>
         public int Quit()
         {
             phone.StandardInput.WriteLine("quit");
@@ -174,19 +171,24 @@ namespace KiltaMobiili.Tests
             return Process.Start(psi);
         }
 
-        // The project's dll, built beside this test's own build (under KILTA_BUILD_ROOT when it is set).
+        // The project's dll under stubs/, built in the same configuration as this test's own build.
         private static string Built(string project)
         {
             var output = new DirectoryInfo(AppContext.BaseDirectory);
-            string root = Environment.GetEnvironmentVariable("KILTA_BUILD_ROOT");
-            if (string.IsNullOrEmpty(root))
-            {
-                var repo = output;
-                while (!File.Exists(Path.Combine(repo.FullName, "KiltaMobiili.sln")))
-                    repo = repo.Parent;
-                root = Path.Combine(repo.FullName, "stubs");
-            }
-            return Path.Combine(root, project, "bin", output.Parent.Name, output.Name, project + ".dll");
+            var repo = output;
+            while (!File.Exists(Path.Combine(repo.FullName, "KiltaMobiili.sln")))
+                repo = repo.Parent;
+            return Path.Combine(repo.FullName, "stubs", project, "bin", output.Parent.Name, output.Name, project + ".dll");
+        }
+
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         private static bool Answers(int port)

@@ -3,7 +3,7 @@ using KiltaMobiili.Asetukset;
 
 namespace KiltaMobiili.AppComponents
 {
-    public class FieldHelper
+    public static class FieldHelper
     {
 		/// <summary>
 		/// Read once, when the type is first used. Later changes to the settings are not picked up.
@@ -11,15 +11,10 @@ namespace KiltaMobiili.AppComponents
 		private static readonly string Merkki = AsetuksetBase.HaeAsetukset().TyhjakenttaMerkki;
 
 
-		private FieldHelper()
-		{
-		}
-
-
 		/// <summary>
 		/// Null and empty both give the placeholder. Whitespace-only text is returned as it is.
 		/// </summary>
-		public static string SetValue(string Value)
+		public static string SetValue(this string Value)
 		{
             if (!String.IsNullOrEmpty(Value))
             {
