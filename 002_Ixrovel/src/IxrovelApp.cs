@@ -5,7 +5,7 @@ using Xamarin.Forms;
 
 namespace ixrovel
 {
-    public class IxrovelApp : App
+    public class IxrovelApp : KiltaMobiili.App
     {
 
         public IxrovelApp(string version) : base(version, "Ixrovel", false)

@@ -30,8 +30,8 @@ namespace MembersApi
         }
 
         /// <summary>
-        /// Options: --urls, --Data (the data file, by default data.json beside the service) and
-        /// --AccessTokenSeconds (how long an access token is valid, 3600 by default).
+        /// Options: --urls and --AccessTokenSeconds (how long an access token is valid, 3600 by
+        /// default). The data is data.json beside the service.
         /// </summary>
         public static WebApplication Luo(string[] args, TextWriter sms)
         {
@@ -39,7 +39,7 @@ namespace MembersApi
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
             var app = builder.Build();
-            string json = File.ReadAllText(app.Configuration["Data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
+            string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json"));
             json = Regex.Replace(json, "\"today([+-]\\d+)?( \\d\\d:\\d\\d)?\"", m => "\"" + DateTime.Today.AddDays(m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0)
                 .Add(m.Groups[2].Success ? TimeSpan.Parse(m.Groups[2].Value) : TimeSpan.Zero).ToString("s") + "\"");
             new Jasenpalvelu(JsonNode.Parse(json)!.AsObject(), TextWriter.Synchronized(sms), TimeSpan.FromSeconds(app.Configuration.GetValue("AccessTokenSeconds", 3600))).Reitit(app);

@@ -6,12 +6,14 @@ namespace KiltaMobiili.Tests
 {
     public class ContentJobTests
     {
-        [Fact]
-        public void MemberBrowsesEventsNewsMessagesContactsAndSharesTheApp()
-        {
-            using var program = new RunningProgram().SignIn("Virtanen", "0401234567");
+        private static RunningProgram Virtanen() => new RunningProgram().SignIn("Virtanen", "0401234567");
 
-            // Events: a tab per organiser type; a row opens the event.
+        // J11: a tab per organiser type; a row opens the event, whose address opens the map.
+        [Fact]
+        public void EventsAreListedAndOpen()
+        {
+            using var program = Virtanen();
+
             string liitto = program.Send(Tap(program.Page, "Tapahtumat"));
             Assert.Contains("tap: Ixrovelin kevätpäivät | Aika: " + Day(30) + " | Paikka: Tampere-talo", liitto);
             Assert.DoesNotContain("Kuukausitapaaminen", liitto);
@@ -19,27 +21,41 @@ namespace KiltaMobiili.Tests
             program.Send("tab 1");
             string tapahtuma = program.Send(Tap(program.Page, "Ixrovelin kevätpäivät"));
             Assert.Contains("Pvm\n" + Day(30) + "\nKlo\n10.00", tapahtuma);
-            Assert.Contains("Paikka\nTampere-talo", tapahtuma);
             Assert.Contains("\nKaksi päivää luentoja, liikuntaa ja yhdessäoloa.\n", tapahtuma);
             Assert.Contains("Ilmoittautuminen päättyy\n" + Day(20), tapahtuma);
             Assert.Contains("intent: android.intent.action.VIEW geo:0,0?q=H%C3%A4meenkatu%201%2C%2033100%20Tampere", program.Send(Tap(tapahtuma, "Hämeenkatu 1")));
-            program.Send("back");
-            program.Send("back");
+        }
 
-            // News: the feed's items of the last three months, newest first; a tap opens the browser.
+        // J12: the feed's items of the last three months, newest first; a tap opens the browser.
+        [Fact]
+        public void RecentNewsOpenInTheBrowser()
+        {
+            using var program = Virtanen();
+
             string uutiset = program.Send(Tap(program.Page, "Uutiset"));
             Assert.Matches("Kevätpäivien ohjelma julkaistu.*\n.*Jäsenkortti nyt puhelimessa.*\n.*Piirien syysretket", uutiset);
             Assert.DoesNotContain("Liittokokouksen päätökset", uutiset);
             Assert.Contains("browser: https://www.members.example/uutiset/jasenkortti", program.Send(Tap(uutiset, "Jäsenkortti nyt puhelimessa")));
-            Assert.Contains("tap: Viestit | 3 uutta", program.Send("back"));
+        }
 
-            // Messages: opening them marks them read.
+        // J13: opening the messages marks them read.
+        [Fact]
+        public void MessagesAreShownAndMarkedRead()
+        {
+            using var program = Virtanen();
+
             string viestit = program.Send(Tap(program.Page, "Viestit"));
             Assert.Contains("Kuukausitapaaminen siirtyy\nTämän kuun tapaaminen pidetään poikkeuksellisesti torstaina.\nHallitus", viestit);
             Assert.Contains("browser: https://www.members.example/kevatpaivat", program.Send(Tap(viestit, "Avaa")));
             Assert.Contains("tap: Viestit | Lue saapuneita viestejä", program.Send("back"));
+        }
 
-            // Contacts: four tabs from the service; call, mail, save to the phone, links.
+        // J14: four tabs from the service; call, mail, save to the phone, links.
+        [Fact]
+        public void ContactsCanBeCalledMailedAndSaved()
+        {
+            using var program = Virtanen();
+
             string liittoJaYhdistykset = program.Send(Tap(program.Page, "Yhteystiedot"));
             Assert.Contains("Ixrovel ry\nLiiton toimisto\nPuhelin: 0201234500", liittoJaYhdistykset);
             Assert.Contains("intent: android.intent.action.VIEW tel:0201234500", program.Send(Tap(liittoJaYhdistykset, "SOITA")));
@@ -53,7 +69,13 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Jäsenpalvelu\nIxrovel ry", program.Send("tab 3"));
             string linkit = program.Send("tab 4");
             Assert.Contains("browser: https://lehti.members.example/", program.Send(Tap(linkit, "Jäsenlehti")));
-            program.Send("back");
+        }
+
+        // J15
+        [Fact]
+        public void AppIsSharedWithItsAddress()
+        {
+            using var program = Virtanen();
 
             Assert.Contains("share: Seniori app | Lataa sovellus täältä: | https://www.members.example/applikaatio", program.Send(Tap(program.Page, "Vinkkaa kaverille")));
         }

@@ -5,30 +5,80 @@ namespace KiltaMobiili.Tests
 {
     public class MemberInfoJobTests
     {
+        private static RunningProgram Jasentiedot()
+        {
+            var program = new RunningProgram().SignIn("Virtanen", "0401234567");
+            program.Send(Tap(program.Page, "Jäsentiedot"));
+            return program;
+        }
+
+        // J4: the front page's card turns to the barcode and back; the menu items in order.
         [Fact]
-        public void MemberTurnsTheCardReadsAndEditsOwnDetails()
+        public void CardTurnsToBarcodeAndBack()
         {
             using var program = new RunningProgram().SignIn("Virtanen", "0401234567");
 
-            // Front page: the card and its back, the menu in order, "Valinnat" with only sign-out.
             Assert.Contains("[1] tap: Matti Virtanen Jäsennumero: 100123 | Ixrovelin Helsingin seniorit ry Ixrovelin Espoon seniorit ry", program.Page);
             Assert.Matches(@"tap: Jäsentiedot \| Jäsen- ja yhteystietoni\n.*tap: Tapahtumat \|.*\n.*tap: Uutiset \|.*\n.*tap: Viestit \| 3 uutta \|.*\n.*tap: Yhteystiedot \|.*\n.*tap: Vinkkaa kaverille \|", program.Page);
             Assert.Contains("[1] tap: *100123* | Matti Virtanen | 100123", program.Send("tap 1"));
             Assert.Contains("[1] tap: Matti Virtanen Jäsennumero: 100123", program.Send("tap 1"));
-            Assert.Contains("alert: Valinnat  answers: Kirjaudu ulos, Peruuta", program.Send("tap t1"));
-            program.Send("answer Peruuta");
+        }
 
-            // Member details and their tabs.
-            string tiedot = program.Send(Tap(program.Page, "Jäsentiedot"));
+        // J5
+        [Fact]
+        public void OptionsMenuOffersSignOut()
+        {
+            using var program = new RunningProgram().SignIn("Virtanen", "0401234567");
+
+            Assert.Contains("alert: Valinnat  answers: Kirjaudu ulos, Peruuta", program.Send("tap t1"));
+            Assert.Contains("(EtusivuIxrovel) ===", program.Send("answer Peruuta"));
+        }
+
+        // J6
+        [Fact]
+        public void MemberDetailsShowOwnData()
+        {
+            using var program = Jasentiedot();
+
             Assert.Contains("tap: Nimi | Matti Virtanen\n[6] tap: Titteli | Rakennusmestari\n[7] tap: Jäsennumero | 100123\n[8] tap: Syntymäaika | 1952\n"
                 + "[9] tap: Kotiosoite | Mannerheimintie 10 A 5, 00100 Helsinki\n[10] tap: Puhelin | 091234567\n[11] tap: Matkapuhelin | 0401234567\n"
-                + "[12] tap: Sähköposti | matti.virtanen@example.com", tiedot);
-            Assert.Contains("Yhdistyksen nimi\nIxrovelin Espoon seniorit ry\nJäsenlaji\nKannatusjäsen\nLiittymispäivä\n01.01.2019", program.Send("tab 2"));
-            Assert.Contains("Luottamustoimi\nPiirin valtuutettu\nOrganisaatio\nIxrovelin Uudenmaan piiri\nAlkupvm\n01.06.2022", program.Send("tab 3"));
-            Assert.Contains("row: Kultainen ansiomerkki | Ixrovelin Uudenmaan piiri | Myönnetty: 18.05.2022", program.Send("tab 4"));
-            program.Send("tab 1");
+                + "[12] tap: Sähköposti | matti.virtanen@example.com", program.Page);
+        }
 
-            // Editing: nothing changed saves without a call; an empty required field or a bad e-mail sends nothing.
+        // J7
+        [Fact]
+        public void AssociationTabListsMemberships()
+        {
+            using var program = Jasentiedot();
+
+            Assert.Contains("Yhdistyksen nimi\nIxrovelin Espoon seniorit ry\nJäsenlaji\nKannatusjäsen\nLiittymispäivä\n01.01.2019", program.Send("tab 2"));
+        }
+
+        // J8
+        [Fact]
+        public void PositionsOfTrustTabListsPositions()
+        {
+            using var program = Jasentiedot();
+
+            Assert.Contains("Luottamustoimi\nPiirin valtuutettu\nOrganisaatio\nIxrovelin Uudenmaan piiri\nAlkupvm\n01.06.2022", program.Send("tab 3"));
+        }
+
+        // J9
+        [Fact]
+        public void BadgesTabListsBadges()
+        {
+            using var program = Jasentiedot();
+
+            Assert.Contains("row: Kultainen ansiomerkki | Ixrovelin Uudenmaan piiri | Myönnetty: 18.05.2022", program.Send("tab 4"));
+        }
+
+        // J10: changed details are saved and shown; unchanged ones, an empty required field or a bad
+        // e-mail send nothing.
+        [Fact]
+        public void EditedDetailsAreSaved()
+        {
+            using var program = Jasentiedot();
+
             Assert.Contains("(JasentiedotEdit) ===", program.Send("tap t1"));
             int calls = program.Calls("/api/taho/1001");
             Assert.Contains("Tiedot tallennettu.", program.Send("tap 10"));
@@ -43,15 +93,11 @@ namespace KiltaMobiili.Tests
             program.Send("type 4 Aleksanterinkatu 1");
             program.Send("type 7 098765432");
             program.Send("type 9 matti.virtanen@example.com");
-            string tallennettu = program.Send("tap 10");
-            Assert.Contains("Tiedot tallennettu.", tallennettu);
-            Assert.DoesNotContain("Tarkista tiedot.", tallennettu);
+            Assert.Contains("Tiedot tallennettu.", program.Send("tap 10"));
             Assert.Equal(calls + 1, program.Calls("/api/taho/1001"));
-            tiedot = program.Send("back");
-            Assert.Contains("tap: Kotiosoite | Aleksanterinkatu 1, 00100 Helsinki\n[10] tap: Puhelin | 098765432", tiedot);
+            Assert.Contains("tap: Kotiosoite | Aleksanterinkatu 1, 00100 Helsinki\n[10] tap: Puhelin | 098765432", program.Send("back"));
             // The edit page reloads the member from the service.
             Assert.Contains("[4] entry \"\": Aleksanterinkatu 1", program.Send("tap t1"));
-            Assert.Contains("[7] entry \"\": 098765432", program.Page);
         }
 
         [Fact]

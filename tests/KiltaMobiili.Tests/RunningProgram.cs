@@ -21,8 +21,9 @@ namespace KiltaMobiili.Tests
     {
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
         private readonly string dataHome = Path.Combine(Path.GetTempPath(), "kilta-run-" + Guid.NewGuid().ToString("N"));
-        private readonly Process service;
+        private readonly int port;
         private readonly string url;
+        private Process service;
         private Process phone;
         private BlockingCollection<string> screen;
         private readonly List<string> serviceOutput = new List<string>();
@@ -34,16 +35,12 @@ namespace KiltaMobiili.Tests
         public RunningProgram(string rssUrl, string[] extras)
         {
             this.rssUrl = rssUrl;
-            int port = FreePort();
+            port = FreePort();
             url = "http://127.0.0.1:" + port;
 
             try
             {
-                service = Start("MembersApi", new[] { "--urls", url }, psi => psi.Environment["Logging__LogLevel__Microsoft.AspNetCore.Hosting.Diagnostics"] = "Information");
-                service.OutputDataReceived += (s, e) => { lock (serviceOutput) if (e.Data != null) serviceOutput.Add(e.Data); };
-                service.BeginOutputReadLine();
-                WaitUntil(() => Answers(port), "the member service to answer");
-
+                StartService();
                 StartPhone("C.UTF-8", extras);
             }
             catch
@@ -61,7 +58,24 @@ namespace KiltaMobiili.Tests
             StartPhone(locale, extras);
         }
 
-        /// <summary>How many requests the service has had to the path.</summary>
+        /// <summary>Stops the member service and starts it again on the same address: its data as at start, no sessions.</summary>
+        public void RestartService()
+        {
+            service.Kill(true);
+            service.WaitForExit();
+            service.Dispose();
+            StartService();
+        }
+
+        private void StartService()
+        {
+            service = Start("MembersApi", new[] { "--urls", url }, psi => psi.Environment["Logging__LogLevel__Microsoft.AspNetCore.Hosting.Diagnostics"] = "Information");
+            service.OutputDataReceived += (s, e) => { lock (serviceOutput) if (e.Data != null) serviceOutput.Add(e.Data); };
+            service.BeginOutputReadLine();
+            WaitUntil(() => Answers(port), "the member service to answer");
+        }
+
+        /// <summary>How many requests the service has had to the path, over all its runs.</summary>
         public int Calls(string path)
         {
             lock (serviceOutput)

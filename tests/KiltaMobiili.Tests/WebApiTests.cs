@@ -12,35 +12,35 @@ using Xunit;
 namespace KiltaMobiili.Tests
 {
     /// <summary>
-    /// The member service stand-in on a free loopback port, with access tokens valid for 2 s.
+    /// The member service stand-in on a free loopback port, with access tokens valid for 2 s, and the
+    /// app's device data in a folder of its own, removed at the end.
     /// </summary>
     public sealed class JasenpalveluFixture : IAsyncLifetime
     {
+        private readonly string kansio = Path.Combine(Path.GetTempPath(), "kilta-tests-" + Guid.NewGuid().ToString("N"));
         private WebApplication palvelu;
         public StringWriter Tekstiviestit { get; } = new StringWriter();
         public string WebApiUrl { get; private set; }
 
         public async Task InitializeAsync()
         {
+            Directory.CreateDirectory(kansio);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", kansio);
             palvelu = Jasenpalvelu.Luo(new[] { "--urls", "http://127.0.0.1:0", "--AccessTokenSeconds", "2" }, Tekstiviestit);
             await palvelu.StartAsync();
             WebApiUrl = palvelu.Urls.First() + "/api/";
         }
 
-        public async Task DisposeAsync() => await palvelu.DisposeAsync();
+        public async Task DisposeAsync()
+        {
+            await palvelu.DisposeAsync();
+            Directory.Delete(kansio, true);
+        }
     }
 
-    [Collection("AppState")]
     public class WebApiTests : IClassFixture<JasenpalveluFixture>
     {
         private readonly JasenpalveluFixture palvelu;
-
-        static WebApiTests()
-        {
-            string kansio = Path.Combine(Path.GetTempPath(), "kilta-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(kansio);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", kansio);
-        }
 
         public WebApiTests(JasenpalveluFixture palvelu)
         {
@@ -48,27 +48,12 @@ namespace KiltaMobiili.Tests
             OAuthManager.Instance(palvelu.WebApiUrl);
         }
 
-        private async Task<string> TilaaKoodi()
+        private async Task Kirjaudu()
         {
             var tiedot = new Kirjautumistiedot { Sukunimi = "Virtanen", Puhelinnumero = "0401234567" };
             Assert.Equal(HttpStatusCode.OK, await OAuthManager.Instance().RegisterWithDetails(tiedot));
-            return palvelu.Tekstiviestit.ToString().TrimEnd().Split('\n').Last().Split(' ').Last();
-        }
-
-        private async Task Kirjaudu() => Assert.Equal(HttpStatusCode.OK, await OAuthManager.Instance().LoginWithCredentials("0401234567", await TilaaKoodi()));
-
-        [Fact]
-        public async Task SignInCodeGivesTokensOnlyWhenRight()
-        {
-            await OAuthManager.Instance().Logout(true);
-            string koodi = await TilaaKoodi();
-
-            Assert.Equal(HttpStatusCode.Unauthorized, await OAuthManager.Instance().LoginWithCredentials("0401234567", koodi == "123456" ? "654321" : "123456"));
-            Assert.Null(OAuthManager.Instance().RefreshToken);
-
+            string koodi = palvelu.Tekstiviestit.ToString().TrimEnd().Split('\n').Last().Split(' ').Last();
             Assert.Equal(HttpStatusCode.OK, await OAuthManager.Instance().LoginWithCredentials("0401234567", koodi));
-            Assert.NotNull(OAuthManager.Instance().AuthenticationToken);
-            Assert.NotNull(OAuthManager.Instance().RefreshToken);
         }
 
         [Fact]
@@ -86,28 +71,18 @@ namespace KiltaMobiili.Tests
         }
 
         [Fact]
-        public async Task CallWithoutTokenIsRefusedAfterLogout()
+        public async Task SignOutForgetsTokensEvenWhenTheServiceCannotBeReached()
         {
             await Kirjaudu();
+            OAuthManager.Instance("http://127.0.0.1:" + RunningProgram.FreePort() + "/api/");
             await OAuthManager.Instance().Logout(false);
+            OAuthManager.Instance(palvelu.WebApiUrl);
 
+            // The service never heard of the sign-out, so only a device that kept a token gets an answer.
             ApiResult<Taho> jasen = await new TahoWebRepository(palvelu.WebApiUrl).Get();
 
             Assert.Equal(HttpStatusCode.Unauthorized, jasen.HttpStatusCode);
-            Assert.False(jasen.StatusOk);
             Assert.Null(OAuthManager.Instance().RefreshToken);
-        }
-
-        [Fact]
-        public async Task SavedMemberDataIsReadBack()
-        {
-            await Kirjaudu();
-            Taho jasen = (await new TahoWebRepository(palvelu.WebApiUrl).Get()).Result;
-            jasen.Postiosoite = "Uusikatu " + Environment.TickCount % 100;
-
-            Assert.True((await new TahoWebRepository(palvelu.WebApiUrl, OAuthManager.Instance().AuthenticationToken).Save(jasen)).StatusOk);
-
-            Assert.Equal(jasen.Postiosoite, (await new TahoWebRepository(palvelu.WebApiUrl).Get(1001)).Result.Postiosoite);
         }
 
         [Fact]

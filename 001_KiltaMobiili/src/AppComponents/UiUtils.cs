@@ -73,7 +73,7 @@ namespace KiltaMobiili.AppComponents
 
         /// <summary>
         /// The "Valinnat" menu: the entries the settings turn on (member details, user settings,
-        /// privacy statement, about) and always "Kirjaudu ulos", which signs out and returns to the
+        /// about) and always "Kirjaudu ulos", which signs out and returns to the
         /// first page.
         /// </summary>
         public static async Task NaytaToimintovalikko(Page page, KiltaAuthenticationManager authManager)
@@ -86,8 +86,6 @@ namespace KiltaMobiili.AppComponents
                 valinnat.Add(labels.Jasentiedot);
             if (asetukset.NaytaKayttajanAsetuksetToimintovalikossa)
                 valinnat.Add(labels.KayttajanAsetukset);
-            if (!string.IsNullOrEmpty(asetukset.TietosuojaselosteLinkki))
-                valinnat.Add(labels.Tietosuojaseloste);
             if (asetukset.OnkoAboutSivuKaytossa)
                 valinnat.Add(labels.TietoaSovelluksesta);
             valinnat.Add(labels.KirjauduUlos);
@@ -101,10 +99,6 @@ namespace KiltaMobiili.AppComponents
             else if (valinta == labels.KayttajanAsetukset)
             {
                 await page.Navigation.PushAsync(new KayttajanAsetukset());
-            }
-            else if (valinta == labels.Tietosuojaseloste)
-            {
-                await OpenUriAsync(asetukset.TietosuojaselosteLinkki);
             }
             else if (valinta == labels.TietoaSovelluksesta)
             {

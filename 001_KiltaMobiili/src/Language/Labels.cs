@@ -313,8 +313,6 @@ namespace KiltaMobiili.Language
 
         public abstract string TietoaSovelluksesta { get; }
 
-        public abstract string Tietosuojaseloste { get; }
-
         public abstract string Tilaa { get; }
 
         public abstract string TilaaEmailiin { get; }

@@ -196,7 +196,6 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla => "Events are not available";
         public override string TiedotLahetetty => "Information submitted";
         public override string TietoaSovelluksesta => "Information about the app";
-        public override string Tietosuojaseloste => "Privacy statement";
         public override string Tilaa => "Subscribe";
         public override string TilaaEmailiin => "Order to Email";
         public override string TilaaKysely => "Subscriptions";

@@ -209,7 +209,6 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla { get { return "Tapahtumia ei ole saatavilla"; } }
         public override string TiedotLahetetty { get { return "Palaute lähetetty"; } }
         public override string TietoaSovelluksesta { get { return "Tietoa sovelluksesta"; } }
-        public override string Tietosuojaseloste { get { return "Tietosuojaseloste"; } }
         public override string Tilaa { get { return "Tilaa"; } }
         public override string TilaaEmailiin { get { return "Tilaa sähköpostiin"; } }
         public override string TilaaKysely { get { return "Tilaukset"; } }

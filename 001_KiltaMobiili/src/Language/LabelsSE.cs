@@ -186,7 +186,6 @@ namespace KiltaMobiili.Language
         public override string TapahtumiaEiSaatavilla => "Inga evenemang";
         public override string TiedotLahetetty => "-- EI KÄÄNNETTY --";
         public override string TietoaSovelluksesta => "Information om programmet";
-        public override string Tietosuojaseloste => "Dataskyddsbeskrivning";
         public override string Tilaa => "-- EI KÄÄNNETTY --";
         public override string TilaaEmailiin => "-- EI KÄÄNNETTY --";
         public override string TilaaKysely => "-- EI KÄÄNNETTY --";

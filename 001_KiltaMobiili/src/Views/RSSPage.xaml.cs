@@ -32,7 +32,8 @@ namespace KiltaMobiili.Views
 
         /// <summary>
         /// With custom date labels the feed's own dates are hidden. Social sharing adds a toolbar
-        /// item that shares the feed's address.
+        /// item that shares the feed's address. The optional last parameter keeps this apart from the
+        /// (feedUrl, title, ascending, hideDates) constructor, which has the same four types.
         /// </summary>
         public RSSPage(string feedUrl, string title, bool useCustomDateLabels, bool enableSocialSharing, bool ascending = false) : this(new RSSPageViewModel(feedUrl, ascending, 0, useCustomDateLabels), title)
         {

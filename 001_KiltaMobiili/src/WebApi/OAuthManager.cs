@@ -18,7 +18,6 @@ namespace KiltaMobiili.WebApi
         private static OAuthManager instance;
 
         private string webApiUrl;
-        private string clientId;
 
         /// <summary>
         /// Called once with the web API address at start; later calls without it return the same
@@ -27,11 +26,7 @@ namespace KiltaMobiili.WebApi
         public static OAuthManager Instance(string webApiUrl = null, string clientId = null)
         {
             instance = instance ?? new OAuthManager();
-            if (webApiUrl != null)
-            {
-                instance.webApiUrl = webApiUrl;
-                instance.clientId = clientId;
-            }
+            instance.webApiUrl = webApiUrl ?? instance.webApiUrl;
             return instance;
         }
 
@@ -116,10 +111,6 @@ namespace KiltaMobiili.WebApi
         private async Task<HttpStatusCode> HaeTokenit(string grantType, params KeyValuePair<string, string>[] tiedot)
         {
             var kentat = new List<KeyValuePair<string, string>>(tiedot) { new KeyValuePair<string, string>("grant_type", grantType) };
-            if (clientId != null)
-            {
-                kentat.Add(new KeyValuePair<string, string>("client_id", clientId));
-            }
             try
             {
                 HttpResponseMessage vastaus = await WebRepositoryBase.Pyynto(HttpMethod.Post, webApiUrl, "oauth/token", new FormUrlEncodedContent(kentat), null);
@@ -147,8 +138,10 @@ namespace KiltaMobiili.WebApi
     /// <summary>
     /// Sign-in with a user name and password, and the checks and registration around it.
     /// </summary>
-    public class LoginManager(string webApiUrl) : WebRepositoryBase(webApiUrl, null)
+    public class LoginManager : WebRepositoryBase
     {
+        public LoginManager(string webApiUrl) : base(webApiUrl, null) { }
+
         /// <summary>
         /// At sign-in the service answers 403 for a membership that has ended, which the login
         /// pages call Expired; any other failure is a failed sign-in.

@@ -13,9 +13,8 @@ namespace Android.Views
         public View(Context context) => Context = context;
 
         public Context Context { get; }
-        public Color BackgroundColor { get; private set; }
 
-        public void SetBackgroundColor(Color color) => BackgroundColor = color;
+        public void SetBackgroundColor(Color color) { }
     }
 }
 
@@ -26,9 +25,8 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
 
         public Typeface Typeface { get; set; }
-        public Color TextColor { get; private set; }
 
-        public void SetTextColor(Color color) => TextColor = color;
+        public void SetTextColor(Color color) { }
     }
 
     public class Button : TextView
@@ -56,21 +54,19 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public Color(byte r, byte g, byte b, byte a) => (R, G, B, A) = (r, g, b, a);
-
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
-        public byte A { get; }
+        public Color(byte r, byte g, byte b, byte a) { }
     }
 
     public class Bitmap { }
 
     public class Typeface
     {
-        public string File { get; private set; }
-
-        public static Typeface CreateFromAsset(AssetManager mgr, string path) => new Typeface { File = mgr.Open(path) };
+        // Like Android, fails on a font that is not among the app's assets.
+        public static Typeface CreateFromAsset(AssetManager mgr, string path)
+        {
+            mgr.Open(path);
+            return new Typeface();
+        }
     }
 }
 

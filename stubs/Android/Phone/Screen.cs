@@ -1,10 +1,9 @@
 // The phone's screen, standing in for an Android phone's display and touch input: it starts the app's
 // activities, shows the top page of the app as text once the app is idle, and takes typed commands
-// (tap N | type N <text> | pick N <index> | date N <yyyy-mm-dd> | toggle N | tab N | back |
+// (tap N | type N <text> | tab N | back |
 // answer <button text> | sleep | resume | wait | quit), doing for each what the platform does.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -202,17 +201,9 @@ namespace Phone
             {
                 case ("tap", _):
                 case ("tab", Page _):
-                case ("toggle", Switch _):
                     return Tap(target);
                 case ("type", InputView input):
                     input.Text = input.MaxLength >= 0 && text.Length > input.MaxLength ? text.Substring(0, input.MaxLength) : text;
-                    return null;
-                case ("pick", Picker picker) when int.TryParse(text.Length > 0 ? text : "-", out var index) && index >= 0 && index < picker.Items.Count:
-                    picker.SelectedIndex = index;
-                    return null;
-                case ("date", DatePicker picker) when DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date)
-                    && date >= picker.MinimumDate && date <= picker.MaximumDate:
-                    picker.Date = date;
                     return null;
             }
             return $"can't {line}";
@@ -230,9 +221,6 @@ namespace Phone
                     break;
                 case Button button:
                     button.SendClicked();
-                    break;
-                case Switch toggle:
-                    toggle.IsToggled = !toggle.IsToggled;
                     break;
                 case Row row:
                     row.Tap();
@@ -360,7 +348,7 @@ namespace Phone
             }
         }
 
-        // Prints the shown page in visual tree order, numbering what can be tapped, typed in or picked.
+        // Prints the shown page in visual tree order, numbering what can be tapped or typed in.
         class Printer
         {
             public readonly StringBuilder Text = new StringBuilder();
@@ -428,15 +416,6 @@ namespace Phone
                         var placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder;
                         var text = input is Entry entry && entry.IsPassword ? new string('*', input.Text?.Length ?? 0) : input.Text;
                         Number(input, $"{kind} \"{placeholder}\": {text}");
-                        return;
-                    case Switch toggle:
-                        Number(toggle, $"switch{Caption(toggle)}: {(toggle.IsToggled ? "on" : "off")}");
-                        return;
-                    case Picker picker:
-                        Number(picker, $"picker {picker.Title}: {(picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "")} ({string.Join(", ", picker.Items.Select((t, i) => $"{i} {t}"))})");
-                        return;
-                    case DatePicker picker:
-                        Number(picker, $"date{Caption(picker)}: {picker.Date:yyyy-MM-dd}");
                         return;
                     case WebView web:
                         Line("web: " + ((web.Source as UrlWebViewSource)?.Url ?? "(page)"));
@@ -545,10 +524,6 @@ namespace Phone
                 foreach (var child in ((IElementController)element).LogicalChildren)
                     Collect(child, texts);
             }
-
-            // The text of the label just before a control in its layout, which names it.
-            static string Caption(View view) =>
-                (view.Parent as Layout<View>)?.Children.TakeWhile(v => v != view).LastOrDefault() is Label label ? " " + TextOf(label) : "";
         }
 
         // Counts the app's HTTP requests in flight, from HttpClient's diagnostic events.

@@ -6,7 +6,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Net.Http;
 using System.Reflection;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -84,11 +83,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public Color GetNamedColor(string name) => Color.Default;
 
-        public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
-        {
-            var response = await new HttpClient().GetAsync(uri, cancellationToken);
-            return response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : null;
-        }
+        // The text screen shows no images, so none is fetched.
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(null);
 
         // Images are not drawn on this phone's text screen, so none is cached.
         public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();

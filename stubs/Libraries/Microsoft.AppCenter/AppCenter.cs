@@ -1,5 +1,5 @@
-// Stands in for the Microsoft.AppCenter, .Analytics and .Crashes packages: the analytics service keeps
-// what it would send (the services started, the user id, events and errors) in memory and sends nothing.
+// Stands in for the Microsoft.AppCenter, .Analytics and .Crashes packages: it keeps which services were
+// started and whether analytics is on, and sends nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,14 +11,12 @@ namespace Microsoft.AppCenter
     {
         static readonly List<Type> started = new List<Type>();
 
-        public static string UserId { get; private set; }
-
         public static void Start(string appSecret, params Type[] services)
         {
             lock (started) started.AddRange(services.Except(started));
         }
 
-        public static void SetUserId(string userId) => UserId = userId;
+        public static void SetUserId(string userId) { }
 
         internal static bool IsStarted(Type service)
         {
@@ -32,7 +30,6 @@ namespace Microsoft.AppCenter.Analytics
     public class Analytics
     {
         static bool enabled = true;
-        static readonly List<string> events = new List<string>();
 
         public static Task SetEnabledAsync(bool enabled)
         {
@@ -43,11 +40,7 @@ namespace Microsoft.AppCenter.Analytics
         // off until the service has been started, as in App Center
         public static Task<bool> IsEnabledAsync() => Task.FromResult(enabled && AppCenter.IsStarted(typeof(Analytics)));
 
-        public static void TrackEvent(string name)
-        {
-            if (IsEnabledAsync().Result)
-                lock (events) events.Add(name);
-        }
+        public static void TrackEvent(string name) { }
     }
 }
 
@@ -55,12 +48,6 @@ namespace Microsoft.AppCenter.Crashes
 {
     public class Crashes
     {
-        static readonly List<Exception> errors = new List<Exception>();
-
-        public static void TrackError(Exception exception, IDictionary<string, string> properties = null)
-        {
-            if (AppCenter.IsStarted(typeof(Crashes)))
-                lock (errors) errors.Add(exception);
-        }
+        public static void TrackError(Exception exception, IDictionary<string, string> properties = null) { }
     }
 }

@@ -1,5 +1,5 @@
-// Stands in for the Plugin.Calendars package: the phone's calendar, held in memory, with one calendar
-// that takes the events the app adds.
+// Stands in for the Plugin.Calendars package: the phone's calendar, with one calendar; an event the
+// app adds goes nowhere.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -10,7 +10,6 @@ namespace Plugin.Calendars.Abstractions
     public class Calendar
     {
         public string Name { get; set; }
-        internal List<CalendarEvent> Events { get; } = new List<CalendarEvent>();
     }
 
     public class CalendarEvent
@@ -46,13 +45,7 @@ namespace Plugin.Calendars
 
             public Task<IList<Calendar>> GetCalendarsAsync() => Task.FromResult<IList<Calendar>>(calendars.ToArray());
 
-            public Task AddOrUpdateEventAsync(Calendar calendar, CalendarEvent calendarEvent)
-            {
-                lock (calendar.Events)
-                    if (!calendar.Events.Contains(calendarEvent))
-                        calendar.Events.Add(calendarEvent);
-                return Task.CompletedTask;
-            }
+            public Task AddOrUpdateEventAsync(Calendar calendar, CalendarEvent calendarEvent) => Task.CompletedTask;
         }
     }
 }

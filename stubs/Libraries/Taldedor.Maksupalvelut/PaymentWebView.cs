@@ -7,10 +7,8 @@ namespace Taldedor.Maksupalvelut
 {
     public class PaymentWebView : WebView
     {
-        public string Osoite { get; private set; }
+        public void OnNavigating(string url) { }
 
-        public void OnNavigating(string url) => Osoite = url;
-
-        public void OnNavigated(string url) => Osoite = url;
+        public void OnNavigated(string url) { }
     }
 }
