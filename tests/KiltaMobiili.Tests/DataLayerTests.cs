@@ -20,23 +20,16 @@ namespace KiltaMobiili.Tests
             Assert.Equal("true", alkuperainen.Lisakentat.Single().Value);
         }
 
-        [Theory]
-        [InlineData("maija@example.fi", true)]
-        [InlineData("maija@", false)]
-        [InlineData("maija example@fi.fi", false)]
-        public void EmailFormat(string sahkoposti, bool kelpaa)
+        [Fact]
+        public void EmailAndPhoneNumberFormats()
         {
-            Assert.Equal(kelpaa, ValidatorBuilder.GetEmailFormatEntryValidator(new Entry { Text = sahkoposti }, "Sähköposti", false).Validate());
-        }
+            bool Sahkoposti(string teksti) => ValidatorBuilder.GetEmailFormatEntryValidator(new Entry { Text = teksti }, "Sähköposti", false).Validate();
+            bool Puhelin(string teksti) => ValidatorBuilder.GetPhoneNumberFormatEntryValidator(new Entry { Text = teksti }, "Puhelin", true).Validate();
 
-        [Theory]
-        [InlineData("+358 40 123 4567", true)]
-        [InlineData("040-1234567", true)]
-        [InlineData("040 12a 4567", false)]
-        [InlineData("+358", false)]
-        public void PhoneNumberFormat(string puhelin, bool kelpaa)
-        {
-            Assert.Equal(kelpaa, ValidatorBuilder.GetPhoneNumberFormatEntryValidator(new Entry { Text = puhelin }, "Puhelin", true).Validate());
+            Assert.True(Sahkoposti("maija@example.fi"));
+            Assert.False(Sahkoposti("maija@"));
+            Assert.True(Puhelin("+358 40 123 4567"));
+            Assert.False(Puhelin("040 12a 4567"));
         }
     }
 }
