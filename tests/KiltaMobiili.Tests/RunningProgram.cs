@@ -120,13 +120,19 @@ namespace KiltaMobiili.Tests
             return code;
         }
 
-        /// <summary>Signs in on the login page with a code ordered for the member; returns this program on the front page.</summary>
-        public RunningProgram SignIn(string sukunimi, string matkapuhelin)
+        /// <summary>Orders a code for the member on the login page; returns the code that the service sent.</summary>
+        public string OrderCode(string sukunimi, string matkapuhelin)
         {
             Send("type 2 " + sukunimi);
             Send("type 3 " + matkapuhelin);
             Send("tap 4");
-            Send("type 1 " + WaitForSms(matkapuhelin));
+            return WaitForSms(matkapuhelin);
+        }
+
+        /// <summary>Signs in on the login page with a code ordered for the member; returns this program on the front page.</summary>
+        public RunningProgram SignIn(string sukunimi, string matkapuhelin)
+        {
+            Send("type 1 " + OrderCode(sukunimi, matkapuhelin));
             Xunit.Assert.Contains("(EtusivuIxrovel) ===", Send("tap 2"));
             return this;
         }

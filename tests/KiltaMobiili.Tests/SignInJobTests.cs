@@ -29,10 +29,7 @@ namespace KiltaMobiili.Tests
         public void CodeJustReceivedSignsIn()
         {
             using var program = new RunningProgram();
-            program.Send("type 2 Virtanen");
-            program.Send("type 3 0401234567");
-            program.Send("tap 4");
-            string code = program.WaitForSms("0401234567");
+            string code = program.OrderCode("Virtanen", "0401234567");
 
             program.Send("type 1 " + ((int.Parse(code) + 1) % 1000000).ToString("D6"));
             Assert.Contains("toast: Tunnukset eivät kelpaa.", program.Send("tap 2"));
@@ -48,10 +45,7 @@ namespace KiltaMobiili.Tests
         public void EarlierCodeSignsIn()
         {
             using var program = new RunningProgram();
-            program.Send("type 2 Virtanen");
-            program.Send("type 3 0401234567");
-            program.Send("tap 4");
-            string code = program.WaitForSms("0401234567");
+            string code = program.OrderCode("Virtanen", "0401234567");
             program.Send("back");
 
             Assert.Contains("0401234567", program.Send("tap 5"));
