@@ -26,8 +26,8 @@ namespace KiltaMobiili.AppComponents
         {
             AsetuksetBase asetukset = AsetuksetBase.HaeAsetukset();
 
-            // Snapshot taken before the await, so items inserted during this run are not matched
-            // again.
+            // Snapshot taken before the await; each notice handled below takes the place of the
+            // one it replaces, so a second notice of the same type replaces the first.
             List<MainMenuItem> nykyisetHuomiot = _mainMenuItems.Where(x => x.ItemIdentifier == AppSection.Huomio.ToString()).ToList();
 
             ApiResult<IEnumerable<Huomio>> huomiot = await new HuomioWebRepository(asetukset.WebApiUrl, KiltaAppContext.Current.KiltaAuthenticationManager.AuthenticationToken).GetAll();
@@ -69,6 +69,8 @@ namespace KiltaMobiili.AppComponents
                             // last ends up first.
                             _mainMenuItems.Insert(0, uutinenItem);
                         }
+                        nykyisetHuomiot.Remove(uutinenVanha);
+                        nykyisetHuomiot.Add(uutinenItem);
 
                         break;
 
@@ -95,6 +97,8 @@ namespace KiltaMobiili.AppComponents
                         {
                             _mainMenuItems.Insert(0, vaaliItem);
                         }
+                        nykyisetHuomiot.Remove(vaaliVanha);
+                        nykyisetHuomiot.Add(vaaliItem);
 
                         break;
                 }

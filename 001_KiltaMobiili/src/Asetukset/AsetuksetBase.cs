@@ -14,8 +14,8 @@ using Xamarin.Forms.Internals;
 namespace KiltaMobiili.Asetukset
 {
     /// <summary>
-    /// This base class is itself tagged, so the identifier "Testi" finds it. Because it is
-    /// abstract, CreateInstance then fails. A concrete subclass should carry its own identifier.
+    /// A concrete subclass without its own identifier inherits "Testi"; the lookup skips this
+    /// abstract base itself.
     /// </summary>
     [Konfiguraatioversio("Testi")]
     public abstract class AsetuksetBase
@@ -476,15 +476,15 @@ namespace KiltaMobiili.Asetukset
                 // SingleOrDefault throws if two types match the same identifier, so each
                 // configuration name must be claimed by exactly one settings class.
                 TypeInfo asetukset = Application.Current.GetType().GetTypeInfo().Assembly
-                    .DefinedTypes.SingleOrDefault(x => x.GetCustomAttributes<Konfiguraatioversio>().Any(a => a.VersionEquals(Konfiguraatiotunniste)));
+                    .DefinedTypes.SingleOrDefault(x => !x.IsAbstract && x.GetCustomAttributes<Konfiguraatioversio>().Any(a => a.VersionEquals(Konfiguraatiotunniste)));
                 if (asetukset == null)
                 {
                     throw new InvalidOperationException($"Asetustiedostoa ei ole määritelty konfiguraatiolle '{Konfiguraatiotunniste}'.");
                 }
 
                 // Activator.CreateInstance needs a public parameterless constructor on the matched
-                // type. If the matched type is not an AsetuksetBase, or is abstract, the cast or
-                // the creation throws here rather than at lookup.
+                // type. If the matched type is not an AsetuksetBase, the cast throws here rather
+                // than at lookup.
                 _asetuksetInstance = (AsetuksetBase) Activator.CreateInstance(asetukset.AsType());
             }
 

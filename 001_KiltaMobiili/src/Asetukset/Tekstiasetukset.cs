@@ -74,11 +74,7 @@ namespace KiltaMobiili.Asetukset
         public virtual string JasenkorttiTiedotLatautuvat => Messages.TiedotLatautuvat;
 
         public virtual string JasenkorttiJasenkorttiVuosi => Labels.JasenkorttiVuosi;
-        /// <summary>
-        /// Returns the same loading message as JasenkorttiTiedotLatautuvat, so "no memberships" and
-        /// "loading" read the same by default.
-        /// </summary>
-        public virtual string JasenkorttiEiJasenyyksia => Messages.TiedotLatautuvat;
+        public virtual string JasenkorttiEiJasenyyksia => Messages.EiJasenyyksia;
 
         /// <summary>
         /// The association title wins only when association benefits are on and federation benefits

@@ -87,14 +87,15 @@ namespace KiltaMobiili.BasePages
         private bool backButtonPressed = false;
 
         /// <summary>
-        /// Only the first back press on this page instance reaches the base handler. Later presses
-        /// return true and are consumed, so repeated presses cannot pop more than once.
+        /// Once a back press pops this page, later presses on it return true and are consumed, so
+        /// repeated presses cannot pop more than once. A press on the root page pops nothing and
+        /// leaves the back button working.
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
             if (backButtonPressed == false)
             {
-                backButtonPressed = true;
+                backButtonPressed = Navigation.NavigationStack.Count > 1;
                 return base.OnBackButtonPressed();
             }
             else return true;

@@ -25,14 +25,14 @@ namespace KiltaMobiili.BasePages
         private bool backButtonPressed = false;
 
         /// <summary>
-        /// Only the first back press reaches the base handler. Later presses on this instance are
-        /// consumed.
+        /// Once a back press pops this page, later presses on this instance are consumed. A press
+        /// on the root page pops nothing and leaves the back button working.
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
             if (backButtonPressed == false)
             {
-                backButtonPressed = true;
+                backButtonPressed = Navigation.NavigationStack.Count > 1;
                 return base.OnBackButtonPressed();
             }
             else return true;

@@ -133,11 +133,16 @@ namespace KiltaMobiili.CustomControls
         }
 
         /// <summary>
-        /// A null source returns early and leaves the current children in place. Any non-null
-        /// source must implement INotifyCollectionChanged, or this throws.
+        /// The previous source is no longer followed. A null source returns early and leaves the
+        /// current children in place. Any non-null source must implement INotifyCollectionChanged,
+        /// or this throws.
         /// </summary>
         static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            if (oldValue is INotifyCollectionChanged vanhaLista)
+            {
+                vanhaLista.CollectionChanged -= ((StackLayoutList)bindable).ItemsSourceCollectionChanged_CollectionChanged;
+            }
             if (newValue == null)
             {
                 return;
@@ -182,10 +187,10 @@ namespace KiltaMobiili.CustomControls
                     View view = content is View ? content as View : ((ViewCell)content).View;
                     if (content != null)
                     {
-                        // Tap recognizers are attached only if Tapped has a subscriber when the
-                        // views are built. A handler added later takes effect only on the next
-                        // rebuild. Command also runs only through these recognizers.
-                        if (Tapped != null)
+                        // Tap recognizers are attached only if Tapped has a subscriber or Command
+                        // is set when the views are built. A handler added later takes effect only
+                        // on the next rebuild. Command also runs only through these recognizers.
+                        if (Tapped != null || Command != null)
                         {
                             var tgr = new TapGestureRecognizer();
                             tgr.Tapped += tgr_Tapped;

@@ -25,7 +25,7 @@ namespace KiltaMobiili.CustomControls
 
             // If the application resources hold a Style under this key, it replaces the link's
             // style.
-            var _WebLinkStyle = Application.Current.Resources["KiltaMobiili.CustomControls.WebLink"] as Style;
+            var _WebLinkStyle = Application.Current.Resources.TryGetValue("KiltaMobiili.CustomControls.WebLink", out object webLinkStyle) ? webLinkStyle as Style : null;
             if (_WebLinkStyle != null)
             {
                 base.Style = _WebLinkStyle;
@@ -41,15 +41,16 @@ namespace KiltaMobiili.CustomControls
 
         public bool OpenExternalBrowser { get; set; }
 
-        private void WebLink_LinkClicked(object sender, EventArgs e)
+        private async void WebLink_LinkClicked(object sender, EventArgs e)
         {
             var url = ((WebLink)sender).NavigateUrl;
 
-            // An address that the Uri constructor rejects throws here. The error is reported to
-            // App Center with the link text, URL and browser mode instead of being rethrown.
+            // An address that the Uri constructor rejects, or a browser that fails to open, throws
+            // here. The error is reported to App Center with the link text, URL and browser mode
+            // instead of being rethrown.
             try
             {
-                Browser.OpenAsync(new Uri(url), OpenExternalBrowser ? BrowserLaunchMode.External : BrowserLaunchMode.SystemPreferred);
+                await Browser.OpenAsync(new Uri(url), OpenExternalBrowser ? BrowserLaunchMode.External : BrowserLaunchMode.SystemPreferred);
             }
             catch (Exception ex)
             {

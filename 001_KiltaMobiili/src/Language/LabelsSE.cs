@@ -51,7 +51,7 @@ namespace KiltaMobiili.Language
         /// key name. Callers get exactly this text.
         /// </summary>
         public override string EiAnsiomerkkitietojaNaytettavissa => "Ingen medaljinformation ska visas";
-        public override string EiTietoja => "Medlemsförmån kategori";
+        public override string EiTietoja => "Ingen information tillgänglig";
         public override string Email => "E-post";
         public override string Email2 => "E-post 2";
         public override string En => "Nej";
@@ -68,7 +68,7 @@ namespace KiltaMobiili.Language
         public override string Jaa => "Dela";
         public override string JaaSovellus => "Tipsa din kompis";
         public override string Jarjestaja => "Arrangör";
-        public override string JasenetuKategoriat => "Benefit categories";
+        public override string JasenetuKategoriat => "Förmånskategorier";
         public override string JasenetuKaytettyFeedbackTitle => "Tack so mycket!";
         public override string Jasenmaksu => "Medlemsavgift";
         public override string JasenmaksujaEiSaatavilla => "Avgifterna inte finns";

@@ -94,11 +94,15 @@ namespace KiltaMobiili.ViewModels
             }
 
             // This is also reached when the call fails. A list from an earlier successful load
-            // stays in place, and then no error is set.
+            // stays in place, and then the error is cleared.
             if (Ansiomerkit == null || Ansiomerkit.Count == 0)
             {
                 Virheviesti = Asetukset.Tekstit.EiAnsiomerkkitietojaNaytettavissa;
                 IsError = true;
+            }
+            else
+            {
+                IsError = false;
             }
 
             IsBusy = false;

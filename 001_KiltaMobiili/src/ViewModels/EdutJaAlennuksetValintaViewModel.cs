@@ -2,6 +2,7 @@ using KiltaMobiili.BLL;
 using KiltaMobiili.WebApi;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using KiltaMobiili.Asetukset;
 using KiltaMobiili.AppComponents;
 using KiltaMobiili.Language;
@@ -52,20 +53,20 @@ namespace KiltaMobiili.ViewModels
         /// </summary>
         public async void LataaEdut()
         {
-            // Id is compared with 0 as a number. Both handled branches load national benefits only
-            // and keep the first category. Regional has no branch, so Edut stays unset.
+            // Id is compared with 0 as a number. Each handled branch loads its own benefits and
+            // keeps the first category, if any. Regional has no branch, so Edut stays unset.
             if (Id == 0)
             {
                 var edutJaAlennuksetVM = new EdutJaAlennuksetViewModel();
                 await edutJaAlennuksetVM.LoadData(true, false);
-                // Indexing [0] needs a successful load that returned at least one category.
-                Edut = edutJaAlennuksetVM.Kategoriat[0];
+                // A failed load or one with no categories leaves Edut unset.
+                Edut = edutJaAlennuksetVM.Kategoriat?.FirstOrDefault();
             }
             else if (Id == EtuKategoriat.Yhdistyskohtaiset)
             {
                 var edutJaAlennuksetVM = new EdutJaAlennuksetViewModel();
-                await edutJaAlennuksetVM.LoadData(true, false);
-                Edut = edutJaAlennuksetVM.Kategoriat[0];
+                await edutJaAlennuksetVM.LoadData(false, true);
+                Edut = edutJaAlennuksetVM.Kategoriat?.FirstOrDefault();
             }
         }
     }

@@ -43,7 +43,7 @@ namespace KiltaMobiili.ViewModels
 
         public async Task LoadData(bool naytaLiitonEdut, bool naytaYhdistystenEdut, bool naytaAlueellisetEdut = false, string accessToken = null, int? alue = null)
         {
-            // After one finished load, later calls do nothing until ForceLoadData is used.
+            // After one successful load, later calls do nothing until ForceLoadData is used.
             if (DataLoaded)
                 return;
 
@@ -56,7 +56,7 @@ namespace KiltaMobiili.ViewModels
             // Membership ids are fetched only when association benefits are requested. Otherwise
             // the list stays null.
             if (naytaYhdistystenEdut)
-                jasenyhdistykset = (await DataManager.Instance.HaeKayttajanJasenyydet()).Result.Select(x => x.JasenyhdistysId);
+                jasenyhdistykset = (await DataManager.Instance.HaeKayttajanJasenyydet()).Result?.Select(x => x.JasenyhdistysId);
 
             // Order of checks: both flags first, then national alone, where a given access token
             // picks a different endpoint. Then association alone, then regional. The regional flag
@@ -79,14 +79,14 @@ namespace KiltaMobiili.ViewModels
             else if (naytaAlueellisetEdut)
                 result = await repo.HaeAlueellisetJasenetukategoriat(alue.GetValueOrDefault());
 
-            // On a failed status, Kategoriat keeps its previous value, but the load still counts
-            // as done.
-            if (result.StatusOk)
+            // On a failed status, or with no flag set, Kategoriat keeps its previous value and the
+            // load does not count as done, so the next LoadData tries again.
+            if (result != null && result.StatusOk)
             {
                 Kategoriat = new ObservableCollection<JasenetukategoriaViewModel>(result.Result.Select(x => new JasenetukategoriaViewModel(x, this)));
+                DataLoaded = true;
             }
 
-            DataLoaded = true;
             IsBusy = false;
         }
     }

@@ -61,7 +61,7 @@ namespace KiltaMobiili.ViewModels
             IEnumerable<int> jasenyhdistykset = null;
 
             if (naytaYhdistystenEdut)
-                jasenyhdistykset = (await DataManager.Instance.HaeKayttajanJasenyydet()).Result.Select(x => x.JasenyhdistysId);
+                jasenyhdistykset = (await DataManager.Instance.HaeKayttajanJasenyydet()).Result?.Select(x => x.JasenyhdistysId);
 
             // The endpoint choice follows the same order as in EdutJaAlennuksetViewModel, but
             // there is no regional branch.
@@ -81,7 +81,8 @@ namespace KiltaMobiili.ViewModels
             else if (naytaYhdistystenEdut)
                 result = await repo.HaeYhdistystenJasenetukategoriat(jasenyhdistykset);
 
-            if (result.StatusOk)
+            // With neither flag set no request is made, and the list shows as having no benefits.
+            if (result != null && result.StatusOk)
             {
                 if (result.Result.Any())
                 {

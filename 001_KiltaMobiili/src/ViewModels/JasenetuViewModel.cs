@@ -40,8 +40,7 @@ namespace KiltaMobiili.ViewModels
         {
             get
             {
-                // Embedded image bytes win over KuvaUrl; once built from bytes the source is
-                // cached, but a URL source is rebuilt on every read.
+                // Embedded image bytes win over KuvaUrl; the source is built once and cached.
                 if (_imageSource == null && _jasenetu.Kuva != null && _jasenetu.Kuva.Length > 0)
                 {
                     _imageSource = new StreamImageSource
@@ -55,13 +54,12 @@ namespace KiltaMobiili.ViewModels
                         }
                     };
                 }
-                else if (_jasenetu.KuvaUrl != null)
+                else if (_imageSource == null && Uri.TryCreate(_jasenetu.KuvaUrl, UriKind.Absolute, out Uri kuvaUri))
                 {
-                    // Throws UriFormatException if KuvaUrl is not an absolute URI; an empty string
-                    // also reaches this branch.
+                    // A KuvaUrl that is not an absolute URI gives no image.
                     _imageSource = new UriImageSource
                     {
-                        Uri = new System.Uri(_jasenetu.KuvaUrl),
+                        Uri = kuvaUri,
                         CachingEnabled = Device.RuntimePlatform == Device.Android
                     };
                 }
@@ -71,8 +69,7 @@ namespace KiltaMobiili.ViewModels
         }
 
         /// <summary>
-        /// Whitespace-only KuvaUrl hides the image, while the getter above would still try to build
-        /// a Uri from it.
+        /// Whitespace-only KuvaUrl hides the image.
         /// </summary>
         public bool ShowImage => !string.IsNullOrWhiteSpace(_jasenetu.KuvaUrl) || (_jasenetu.Kuva != null && _jasenetu.Kuva.Length > 0);
 

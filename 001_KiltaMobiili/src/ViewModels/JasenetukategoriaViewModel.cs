@@ -32,8 +32,8 @@ namespace KiltaMobiili.ViewModels
 
         /// <summary>
         /// On iOS, names longer than 15 characters are cut to 12 characters plus "...", for example
-        /// 20 characters become 15. Other platforms get the full name. A null category makes
-        /// otsikko null, and the Length check throws.
+        /// 20 characters become 15. Other platforms get the full name. A null category gives
+        /// null.
         /// </summary>
         public string Otsikko
         {
@@ -41,7 +41,7 @@ namespace KiltaMobiili.ViewModels
             {
                 var otsikko = _kategoria?.Nimi;
                 string lyhennettyOtsikko = _kategoria?.Nimi;
-                if (otsikko.Length > 15)
+                if (otsikko?.Length > 15)
                 {
                     lyhennettyOtsikko = lyhennettyOtsikko.Substring(0, 12) + "...";
                 }

@@ -120,7 +120,7 @@ namespace KiltaMobiili.ViewModels
 
             foreach (var item in materiaalit)
             {
-                var host = item.Linkki == null ? item.Koko : new Uri(item.Linkki)?.Host;
+                var host = item.Linkki == null ? item.Koko : Uri.TryCreate(item.Linkki, UriKind.Absolute, out Uri linkki) ? linkki.Host : null;
 
                 NaytettavaMateriaalit.Add(new MateriaaliViewModel(item.Nimi, host, item, Asetukset.Tekstit.IconMateriaalitMateriaali));
             }

@@ -81,21 +81,21 @@ namespace KiltaMobiili.ViewModels
         public Color NapinVari
         {
             get {
-                // The raffle branch returns the limited colour and the non-raffle branch returns
-                // the raffle colour; zero uses gives the used colour for both.
+                // The raffle branch returns the raffle colour and the non-raffle branch returns
+                // the limited colour; zero uses gives the used colour for both.
                 if (this.Palveluntarjoaja.Tyyppi == JasenetuTyyppi.Arvonta)
                 {
                     if (Palveluntarjoaja.KayttoKertoja == 0)
                         return Asetukset.Tyyli.JasenedutKaytettyTaustavari;
                     else
-                        return Asetukset.Tyyli.JasenedutRajoitettuEtuTaustavari;
+                        return Asetukset.Tyyli.JasenedutArvontaTaustavari;
                 }
                 else
                 {
                     if (Palveluntarjoaja.KayttoKertoja == 0)
                         return Asetukset.Tyyli.JasenedutKaytettyTaustavari;
                     else
-                        return Asetukset.Tyyli.JasenedutArvontaTaustavari;
+                        return Asetukset.Tyyli.JasenedutRajoitettuEtuTaustavari;
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace KiltaMobiili.ViewModels
                     else
                     {
                         // The used text is formatted with the current time, not the time of use.
-                        return string.Format(Asetukset.Tekstit.KaytettyEtuPainike.ToUpper(), DateTime.Now.ToString("MM.dd.yyyy H:mm"));
+                        return string.Format(Asetukset.Tekstit.KaytettyEtuPainike.ToUpper(), DateTime.Now.ToString("dd.MM.yyyy H:mm"));
                     }
                 }
                 return Asetukset.Tekstit.OsallistuArvontaanPainike.ToUpper();
@@ -334,6 +334,7 @@ namespace KiltaMobiili.ViewModels
                         OnPropertyChanged(nameof(KaytaEtuNapinTeksti));
                         OnPropertyChanged(nameof(ImageOpacity));
                         OnPropertyChanged(nameof(NapinVari));
+                        OnPropertyChanged(nameof(HimmennaVarit));
                     });
                 }
         }

@@ -26,7 +26,7 @@ namespace KiltaMobiili.ViewModels
 
         /// <summary>
         /// Selected country for a picker, matched on the record's country id with null read as 0.
-        /// First throws if the list is non-empty but holds no country with that id.
+        /// With no country of that id in the list, nothing is selected.
         /// </summary>
         public object DefaultValue
         {
@@ -34,7 +34,7 @@ namespace KiltaMobiili.ViewModels
             {
                 if (Maat != null && Maat.Count > 0 && taho != null)
                 {
-                    return Maat.First(x => x.Id == taho.MaaId.GetValueOrDefault());
+                    return Maat.FirstOrDefault(x => x.Id == taho.MaaId.GetValueOrDefault());
                 }
                 return null;
             }
@@ -42,8 +42,7 @@ namespace KiltaMobiili.ViewModels
 
         /// <summary>
         /// Replaces the wrapped record with the reloaded user data and then raises change
-        /// notifications so bound fields show the new values. Sukunimi is not in that list, so a
-        /// bound surname keeps showing the old value.
+        /// notifications so bound fields show the new values.
         /// </summary>
         public async virtual Task ReloadUserData()
         {
@@ -52,6 +51,7 @@ namespace KiltaMobiili.ViewModels
             taho = KiltaAppContext.KiltaAuthenticationManager.UserData;
 
             OnPropertyChanged(nameof(Etunimi));
+            OnPropertyChanged(nameof(Sukunimi));
             OnPropertyChanged(nameof(KokoNimi));
             OnPropertyChanged(nameof(JasenkortinTeksti));
             OnPropertyChanged(nameof(JasenkortinTekstiTaakse));

@@ -97,8 +97,8 @@ namespace KiltaMobiili.ViewModels
             IsBusy = false;
             if (response.StatusOk)
             {
-                // Assumes a list was loaded earlier; when Tilaukset is null this throws.
-                Tilaukset.Add(response.Result);
+                // Without a loaded list, the new subscription starts one.
+                (Tilaukset ?? (Tilaukset = new ObservableCollection<Tilauskoodi>())).Add(response.Result);
                 OnPropertyChanged(nameof(LatausOk));
                 OnPropertyChanged(nameof(LatausFailed));
                 OnPropertyChanged(nameof(OnkoTilauksia));

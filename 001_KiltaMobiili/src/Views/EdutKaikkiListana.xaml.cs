@@ -31,9 +31,9 @@ namespace KiltaMobiili.Views
 
         protected override void OnAppearing()
         {
-            // Hides the notice directly so it does not flash before LoadData runs; after that its
-            // IsVisible follows the EiEtuja binding again.
-            NoDataRows.IsVisible = false;
+            // Hides the notice through its EiEtuja binding so it does not flash before LoadData
+            // runs; setting IsVisible directly would remove the binding.
+            EdutKaikkiListanaViewModel.EiEtuja = false;
             base.OnAppearing();
 
             // Runs on every appearance, so returning to the page reloads the list.

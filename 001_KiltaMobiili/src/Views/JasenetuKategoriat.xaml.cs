@@ -77,11 +77,11 @@ namespace KiltaMobiili.Views
             {
                 // Membership ids are fetched only when association benefits are wanted; otherwise
                 // jasenyhdistysIds stays null and is never passed to the repository.
-                jasenyhdistysIds = (await AppComponents.DataManager.Instance.HaeKayttajanJasenyydet()).Result.Select(x => x.JasenyhdistysId);
+                jasenyhdistysIds = (await AppComponents.DataManager.Instance.HaeKayttajanJasenyydet()).Result?.Select(x => x.JasenyhdistysId);
             }
 
             // Both flags true uses the combined query; if both are false no branch runs and result
-            // stays null, so the StatusOk check below needs at least one flag set.
+            // stays null, which the check below treats as a failed reply.
             if (naytaLiitonEdut && naytaYhdistystenEdut)
             {
                 result = await repo.HaeJasenetukategoriat(jasenyhdistysIds);                
@@ -97,7 +97,7 @@ namespace KiltaMobiili.Views
 
             // On a failed reply the list is left as it was and the empty note stays hidden, so an
             // error looks like an empty page without the note.
-            if (result.StatusOk)
+            if (result != null && result.StatusOk)
             {
                 if (result.Result.Any())
                 {

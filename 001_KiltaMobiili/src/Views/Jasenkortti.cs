@@ -126,18 +126,18 @@ namespace KiltaMobiili.Views
             };
             LisaaKorttikuva(container, imgJasenkortti);
 
-                // Width stays at its unlaid-out value until the layout pass has run, so the short
-                // wait lets the card image get a real size first. The font is a 25th of the card
+                // The card's size is requested in LisaaKorttikuva, so it does not depend on the
+                // layout pass having run within the short wait. The font is a 25th of the card
                 // width: a 300 wide card gives size 12.
                 await Task.Delay(200);
-                var jkFontsize = imgJasenkortti.Width/25;
+                var jkFontsize = imgJasenkortti.WidthRequest/25;
                 var layout = new StackLayout { };
                 var label = new Label { FontSize = jkFontsize, TextColor = asetukset.Tyyli.KortinTekstiVari };
                 label.SetBinding(Label.TextProperty, "TahoViewModel.JasenkortinTeksti");
                 
                 layout.Children.Add(label);
 
-                layout.WidthRequest = imgJasenkortti.Width * 0.7;
+                layout.WidthRequest = imgJasenkortti.WidthRequest * 0.7;
                 LisaaElementti(container, imgJasenkortti, layout, LeftSideMarginal, 0.4);
 
 
@@ -155,6 +155,8 @@ namespace KiltaMobiili.Views
             // width. A 360 wide screen gives a card 300 wide and 192 high.
             var width = UiUtils.GetScreenWidth() / 6 * 5;
             const double scale = 0.64;
+            imgJasenkortti.WidthRequest = width;
+            imgJasenkortti.HeightRequest = width * scale;
 
             container.Children.Add(imgJasenkortti, Constraint.Constant(0), Constraint.Constant(0),
                 Constraint.Constant(width), Constraint.Constant(width*scale));
@@ -210,7 +212,7 @@ namespace KiltaMobiili.Views
             // The logo area is the card height minus the top and bottom margins, split into
             // maxKuvienMaara equal slots. With Y 0, HeightRequest 200, margins 0.1 and 0.1 and a
             // max of 3, the area is 160 and each slot is about 53.3.
-            var logoAreaHeight = imgJasenkortti.Y + imgJasenkortti.HeightRequest * (1d - (topMargin + bottomMargin));
+            var logoAreaHeight = imgJasenkortti.HeightRequest * (1d - (topMargin + bottomMargin));
             var myHeight = logoAreaHeight / maxKuvienMaara;
             // Slots stack down from the top margin. Logo 3 in the example above starts at 20 + 2 *
             // 53.3 = 126.7. myY and myHeight are worked out once here, so these constraints do not

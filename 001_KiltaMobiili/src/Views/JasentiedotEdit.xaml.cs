@@ -276,8 +276,14 @@ namespace KiltaMobiili.Views
 					else
 					{
 						virhe = true;
+						lblTallennusvirhe.Text = LanguageManager.Messages.TietojenTallennusEpaonnistui;
 					}
 				}
+			}
+			else
+			{
+				virhe = true;
+				lblTallennusvirhe.Text = LanguageManager.Messages.TietojenTallentaminenEiOnnistuEiVerkkoyhteytta;
 			}
 			SetActivityIndicatorState(false);
 

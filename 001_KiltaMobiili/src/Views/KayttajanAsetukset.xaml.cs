@@ -79,11 +79,15 @@ namespace KiltaMobiili.Views
 					virhe = true;
 				}
 			}
+			else
+			{
+				virhe = true;
+			}
 			
 			SetActivityIndicatorState(false);
 			
 			// Exactly one of the two messages is shown after each save. When no connection is
-			// available, nothing is sent and virhe stays false.
+			// available, nothing is sent and the error is shown.
 			lblTallennusvirhe.IsVisible = virhe;
 			lblTallennusviesti.IsVisible = !virhe;
 		}

@@ -137,6 +137,7 @@ namespace KiltaMobiili.Views
             appResources.Add(StyleKeys.NewsMenuItem.ToString(), GetNewsMenuItemStyle(tyyliasetukset.NewsMenuTaustavari, tyyliasetukset.NewsMenuTaustavariLapinakyvyys));
             appResources.Add(StyleKeys.Link.ToString(), GetLinkStyle(tyyliasetukset.LinkkiVari));
             appResources.Add(GetLabelTextColorStyle(tyyliasetukset.UrlLinkkiVari, WebLinkType));
+            appResources.Add(StyleKeys.WebLink.ToString(), GetLabelTextColorStyle(tyyliasetukset.UrlLinkkiVari, WebLinkType));
             appResources.Add(StyleKeys.ColorButton.ToString(), GetColorButton(tyyliasetukset));
             appResources.Add(StyleKeys.OrderButton.ToString(), GetButtonStyle(tyyliasetukset.PainikeTekstivari, tyyliasetukset.PainikeTaustavari));
             // The implicit Button style uses the same colours as OrderButton. No settings are

@@ -227,7 +227,7 @@ namespace KiltaMobiili.Views
             icoLisatiedot.IsVisible = naytaLisatiedot;
             stcLisatiedot.IsVisible = naytaLisatiedot;
             lblLisatiedot.IsVisible = naytaLisatiedot;
-            webLisatiedot.IsVisible = naytaLisatiedot;
+            webLisatiedot.IsVisible = naytaLisatiedot && Asetukset.TapahtumanLisatiedotHtmlMuodossa;
             // The place row is hidden for both null and empty text.
             stcPaikka.IsVisible = icoPaikka.IsVisible = !string.IsNullOrEmpty(_tapahtuma.Paikka);
 

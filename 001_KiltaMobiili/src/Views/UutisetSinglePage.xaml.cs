@@ -67,7 +67,7 @@ namespace KiltaMobiili.Views
             if (b)
             {
                 RSSReader reader = new RSSReader();
-                RemoteCertificateValidationCallback orig;
+                RemoteCertificateValidationCallback orig = ServicePointManager.ServerCertificateValidationCallback;
 
                 foreach (var f in feeds)
                 {
@@ -122,6 +122,7 @@ namespace KiltaMobiili.Views
                     }
                     catch (Exception ex)
                     {
+                        ServicePointManager.ServerCertificateValidationCallback = orig;
                         System.Diagnostics.Debug.WriteLine("RSS: " + "Uutisten haussa virhe");
                         System.Diagnostics.Debug.WriteLine("RSS: " + ex.ToString());
                         error = true;

@@ -34,13 +34,13 @@ namespace KiltaMobiili.Views
         {
             base.OnAppearing();
             // ContentCreated keeps association tabs from being added again each time the page
-            // reappears; it is set only after the fetch completes, so a failed fetch is retried
-            // next time.
+            // reappears; it is set before the fetch, so a reappearance during it fetches no
+            // second time.
             if (!ContentCreated)
             {
-                await AlustaYhdistystenUutissivut();
-
                 ContentCreated = true;
+
+                await AlustaYhdistystenUutissivut();
             }
         }
 

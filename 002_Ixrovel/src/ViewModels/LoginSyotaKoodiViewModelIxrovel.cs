@@ -182,7 +182,7 @@ namespace Ixrovel.ViewModels
             else
             {
                 // Tokens are copied to the authentication manager only after member data loads; if
-                // it fails, false is returned without a message.
+                // it fails, its status is shown and false is returned.
                 var res = await new TahoWebRepository(AsetuksetBase.HaeAsetukset().WebApiUrl).Get();
                 if (res.StatusOk)
                 {
@@ -191,6 +191,10 @@ namespace Ixrovel.ViewModels
                     KiltaAuthenticationManager.GetInstance().UserData = res.Result;
                     await new LoginHelper(AsetuksetBase.HaeAsetukset(), KiltaAuthenticationManager.GetInstance()).DoLogin();
                     return true;
+                }
+                else
+                {
+                    KiltaNotificator.DisplayError(res.HttpStatusCode);
                 }
             }
             return false;

@@ -34,6 +34,8 @@ namespace Ixrovel.ViewModels
         {
             IsBusy = true;
             await KiltaAppContext.KiltaAuthenticationManager.ReloadUserData();
+            taho = KiltaAppContext.KiltaAuthenticationManager.UserData?.Clone() ?? taho;
+            OnPropertyChanged(string.Empty);
             IsBusy = false;
         }
 
@@ -60,10 +62,11 @@ namespace Ixrovel.ViewModels
                 SetPermissionByName(key, value);
 
                 // The save runs without being awaited, so the property change is raised before the
-                // server answers; on failure the flag is set back.
+                // server answers; on failure the flag is set back and shown again.
                 TallennaTaho(() =>
                 {
                     SetPermissionByName(key, !value);
+                    OnPropertyChanged(propertyName);
                 });
 
                 OnPropertyChanged(propertyName);

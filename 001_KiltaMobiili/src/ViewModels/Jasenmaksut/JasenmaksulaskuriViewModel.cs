@@ -292,6 +292,7 @@ namespace KiltaMobiili.ViewModels.Jasenmaksut
                 .HaeJasenmaksut(0);
             if (result.StatusOk)
             {
+                FeesNotAvailable = false;
                 JasenmaksuHinnasto hinnasto = result.Result;
                 // Format is called with no arguments, so the text is used as it is, except that
                 // any braces in it must be valid format syntax.

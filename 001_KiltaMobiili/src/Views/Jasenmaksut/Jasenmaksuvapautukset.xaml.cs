@@ -42,6 +42,7 @@ namespace KiltaMobiili.Views.Jasenmaksut
             if (Alkupvm.Date > Loppupvm.Date)
             {
                 lblVirhe.IsVisible = true;
+                lblVirhe.TextColor = Color.Red;
                 lblVirhe.Text = LanguageManager.Labels.VirheVapautuksenAlkuJaLoppuPvmArvoissa;
                 return;
             }
@@ -49,6 +50,7 @@ namespace KiltaMobiili.Views.Jasenmaksut
             if (syy == null)
             {
                 lblVirhe.IsVisible = true;
+                lblVirhe.TextColor = Color.Red;
                 lblVirhe.Text = LanguageManager.Labels.VapautuksenSyytaEiOleValittu;
                 return;
             }

@@ -42,12 +42,15 @@ namespace KiltaMobiili.Droid.ExportRenderers
 
         /// <summary>
         /// A disabled button is shown by scaling the alpha of both colors to 40%. For example, an
-        /// opaque color with alpha 1.0 becomes 0.4.
+        /// opaque color with alpha 1.0 becomes 0.4. A color left at its default keeps the native
+        /// one.
         /// </summary>
         private void SetColors()
         {
-            (Control as TextView).SetTextColor(Element.IsEnabled ? Element.TextColor.ToAndroid() : Element.TextColor.MultiplyAlpha(0.4).ToAndroid());
-            Control.SetBackgroundColor(Element.IsEnabled ? Element.BackgroundColor.ToAndroid() : Element.BackgroundColor.MultiplyAlpha(0.4).ToAndroid());
+            if (!Element.TextColor.IsDefault)
+                (Control as TextView).SetTextColor(Element.IsEnabled ? Element.TextColor.ToAndroid() : Element.TextColor.MultiplyAlpha(0.4).ToAndroid());
+            if (!Element.BackgroundColor.IsDefault)
+                Control.SetBackgroundColor(Element.IsEnabled ? Element.BackgroundColor.ToAndroid() : Element.BackgroundColor.MultiplyAlpha(0.4).ToAndroid());
         }
     }
 }

@@ -17,8 +17,9 @@ namespace KiltaMobiili.Droid.ExportRenderers
             base.OnElementChanged(e);
 
             // An explicit FontFamily on the label always wins. Otherwise the default font from the
-            // settings is used, with its bold variant when the label is Bold.
-            if (e.NewElement.FontFamily != null || Asetukset.AsetuksetBase.HaeAsetukset().Tyyli.OletusFontti != null)
+            // settings is used, with its bold variant when the label is Bold. A renderer that loses
+            // its element has no label to set a font for.
+            if (e.NewElement != null && (e.NewElement.FontFamily != null || Asetukset.AsetuksetBase.HaeAsetukset().Tyyli.OletusFontti != null))
             {
                 string font;
 
