@@ -53,8 +53,7 @@ namespace ixrovel.Droid
         private string GetVersion()
         {
             // versionCode nostaa build numeroa (num) jokapäivä buildien haaraumisen mukaan -> ei tarpeeksi yksilöllinen
-            string version = ApplicationContext.PackageManager.GetPackageInfo(ApplicationContext.PackageName, 0).VersionName;
-            return version;
+            return ApplicationContext.PackageManager.GetPackageInfo(ApplicationContext.PackageName, 0).VersionName;
         }
 
         /// <summary>
@@ -93,7 +92,7 @@ namespace ixrovel.Droid
 
             switch (requestCode)
             {
-                case 0:
+                case (int)AndroidRequestPermissionsCode.RequestContact:
                     // An empty result array, as after a cancelled request, falls through to the
                     // denial message.
                     if (grantResults.Length > 0 && grantResults[0] == Android.Content.PM.Permission.Granted)
@@ -106,7 +105,7 @@ namespace ixrovel.Droid
                     }
 
                     break;
-                case 1:
+                case (int)AndroidRequestPermissionsCode.RequestCalendar:
                     // Calendar access needs two permissions, and both must be granted. For
                     // example, granting only the first still shows the denial snackbar.
                     if (grantResults.Length > 1 && grantResults[0] == Android.Content.PM.Permission.Granted && grantResults[1] == Android.Content.PM.Permission.Granted)

@@ -13,7 +13,7 @@ namespace KiltaMobiili.Droid.AppComponents
 {
     /// <summary>
     /// Saves a contact through the phone's contacts app. Without the contacts permission it is asked
-    /// first with request code 0; the activity's permission result then calls AddContact.
+    /// first with the contacts request code; the activity's permission result then calls AddContact.
     /// </summary>
     public class ContactHandlerAndroid : IContactHandler
     {
@@ -33,7 +33,7 @@ namespace KiltaMobiili.Droid.AppComponents
             }
             else
             {
-                activity.RequestPermissions(new[] { Manifest.Permission.WriteContacts }, 0);
+                activity.RequestPermissions(new[] { Manifest.Permission.WriteContacts }, (int)AndroidRequestPermissionsCode.RequestContact);
             }
         }
 
