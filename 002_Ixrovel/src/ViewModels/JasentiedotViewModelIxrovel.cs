@@ -24,40 +24,40 @@ namespace Ixrovel.ViewModels
         {
             Taho t = taho;
 
-            // x holds this app's own labels (such as the title row) and l the shared labels; the
-            // other row titles come from the settings texts.
-            var x = Ixrovel.Language.LanguageManagerIxrovel.CustomContent;
-            var l = LanguageManager.Labels;
+            // customContent holds this app's own labels (such as the title row) and labels the
+            // shared ones; the other row titles come from the settings texts.
+            var customContent = Ixrovel.Language.LanguageManagerIxrovel.CustomContent;
+            var labels = LanguageManager.Labels;
 
             return new ObservableCollection<GenericListItem>
             {
                 new GenericListItem()
                 {
-                    Title = l.Nimi,
+                    Title = labels.Nimi,
                     Description = t.KokoNimi.SetValue(),
                     Icon=Asetukset.Tekstit.IconOmatTiedotNimi
                 },
                  new GenericListItem()
                 {
-                    Title = x.Titteli,
+                    Title = customContent.Titteli,
                     Description = GetTitteli(t.Lisakentat,"Titteli").SetValue(),
                     Icon=Asetukset.Tekstit.IconOmatTiedotTitteli,
                 },
                  new GenericListItem()
                 {
-                    Title = l.Jasennumero,
+                    Title = labels.Jasennumero,
                     Description = !string.IsNullOrEmpty(t.Jasentunniste) ? t.Jasentunniste : "-",
                     Icon=Asetukset.Tekstit.IconOmatTiedotJasNro,
                 },
                  new GenericListItem()
                 {
-                    Title = l.Syntymaaika,
+                    Title = labels.Syntymaaika,
                     Description = !string.IsNullOrEmpty(t.Syntymavuosi) ? t.Syntymavuosi : "-",
                     Icon=Asetukset.Tekstit.IconOmatTiedotSyntymavuosi
                 },
                  new GenericListItem()
                 {
-                    Title = l.Kotiosoite,
+                    Title = labels.Kotiosoite,
                     Description =t.Osoite.SetValue(),
                     Icon=Asetukset.Tekstit.IconOmatTiedotOsoite
                 },
@@ -75,7 +75,7 @@ namespace Ixrovel.ViewModels
                 },
                  new GenericListItem()
                 {
-                    Title = l.Email,
+                    Title = labels.Email,
                     Description = t.Email.SetValue(),
                     Icon=Asetukset.Tekstit.IconOmatTiedotSahkoposti1
                 },
