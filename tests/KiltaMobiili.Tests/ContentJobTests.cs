@@ -8,7 +8,7 @@ namespace KiltaMobiili.Tests
     {
         private static RunningProgram Virtanen() => new RunningProgram().SignIn("Virtanen", "0401234567");
 
-        // J11: a tab per organiser type; a row opens the event, whose address opens the map.
+        // A tab per organiser type; a row opens the event, whose address opens the map.
         [Fact]
         public void EventsAreListedAndOpen()
         {
@@ -26,7 +26,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("intent: android.intent.action.VIEW geo:0,0?q=H%C3%A4meenkatu%201%2C%2033100%20Tampere", program.Send(Tap(tapahtuma, "Hämeenkatu 1")));
         }
 
-        // J12: the feed's items of the last three months, newest first; a tap opens the browser.
+        // The feed's items of the last three months, newest first; a tap opens the browser.
         [Fact]
         public void RecentNewsOpenInTheBrowser()
         {
@@ -38,7 +38,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("browser: https://www.members.example/uutiset/jasenkortti", program.Send(Tap(uutiset, "Jäsenkortti nyt puhelimessa")));
         }
 
-        // J13: opening the messages marks them read.
+        // Opening the messages marks them read.
         [Fact]
         public void MessagesAreShownAndMarkedRead()
         {
@@ -50,7 +50,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("tap: Viestit | Lue saapuneita viestejä", program.Send("back"));
         }
 
-        // J14: four tabs from the service; call, mail, save to the phone, links.
+        // Four tabs from the service; call, mail, save to the phone, links.
         [Fact]
         public void ContactsCanBeCalledMailedAndSaved()
         {
@@ -71,7 +71,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("browser: https://lehti.members.example/", program.Send(Tap(linkit, "Jäsenlehti")));
         }
 
-        // J15
         [Fact]
         public void AppIsSharedWithItsAddress()
         {

@@ -12,7 +12,7 @@ namespace KiltaMobiili.Tests
             return program;
         }
 
-        // J4: the front page's card turns to the barcode and back; the menu items in order.
+        // The front page's card turns to the barcode and back; the menu items in order.
         [Fact]
         public void CardTurnsToBarcodeAndBack()
         {
@@ -24,7 +24,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("[1] tap: Matti Virtanen Jäsennumero: 100123", program.Send("tap 1"));
         }
 
-        // J5
         [Fact]
         public void OptionsMenuOffersSignOut()
         {
@@ -34,7 +33,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("(EtusivuIxrovel) ===", program.Send("answer Peruuta"));
         }
 
-        // J6
         [Fact]
         public void MemberDetailsShowOwnData()
         {
@@ -45,7 +43,6 @@ namespace KiltaMobiili.Tests
                 + "[12] tap: Sähköposti | matti.virtanen@example.com", program.Page);
         }
 
-        // J7
         [Fact]
         public void AssociationTabListsMemberships()
         {
@@ -54,7 +51,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Yhdistyksen nimi\nIxrovelin Espoon seniorit ry\nJäsenlaji\nKannatusjäsen\nLiittymispäivä\n01.01.2019", program.Send("tab 2"));
         }
 
-        // J8
         [Fact]
         public void PositionsOfTrustTabListsPositions()
         {
@@ -63,7 +59,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Luottamustoimi\nPiirin valtuutettu\nOrganisaatio\nIxrovelin Uudenmaan piiri\nAlkupvm\n01.06.2022", program.Send("tab 3"));
         }
 
-        // J9
         [Fact]
         public void BadgesTabListsBadges()
         {
@@ -72,7 +67,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("row: Kultainen ansiomerkki | Ixrovelin Uudenmaan piiri | Myönnetty: 18.05.2022", program.Send("tab 4"));
         }
 
-        // J10: changed details are saved and shown; unchanged ones, an empty required field or a bad
+        // Changed details are saved and shown; unchanged ones, an empty required field or a bad
         // e-mail send nothing.
         [Fact]
         public void EditedDetailsAreSaved()

@@ -4,7 +4,7 @@ namespace KiltaMobiili.Tests
 {
     public class SignInJobTests
     {
-        // J1: the surname and mobile number get a code by SMS; invalid fields are refused without a call.
+        // The surname and mobile number get a code by SMS; invalid fields are refused without a call.
         [Fact]
         public void OrderedCodeIsSentToThePhone()
         {
@@ -24,7 +24,7 @@ namespace KiltaMobiili.Tests
             Assert.Matches("^[0-9]{6}$", program.WaitForSms("0401234567"));
         }
 
-        // J2: the code just received signs in; a wrong one keeps the member on the code page.
+        // The code just received signs in; a wrong one keeps the member on the code page.
         [Fact]
         public void CodeJustReceivedSignsIn()
         {
@@ -40,7 +40,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Matti Virtanen", etusivu);
         }
 
-        // J3: a code received earlier signs in from its own page; a blank or non-numeric code makes no call.
+        // A code received earlier signs in from its own page; a blank or non-numeric code makes no call.
         [Fact]
         public void EarlierCodeSignsIn()
         {
