@@ -81,16 +81,16 @@ namespace KiltaMobiili.ViewModels
             {
                 // Items are filled in a new collection before it is assigned. The view then gets
                 // one change notification and only finished items.
-                var temp = new ObservableCollection<AnsiomerkkiTieto>(ansiomerkkiResult.Result);
+                var merkit = new ObservableCollection<AnsiomerkkiTieto>(ansiomerkkiResult.Result);
 
-                foreach (AnsiomerkkiTieto item in temp)
+                foreach (AnsiomerkkiTieto item in merkit)
                 {
                     item.Icon = Asetukset.Tekstit.IconAnsiomerkki;
                     // The date format is dd.MM.yyyy, so 5 March 2021 gives "05.03.2021". Without a
                     // date, only the label and a trailing space remain.
                     item.MyonnettupvmTxt = Asetukset.Tekstit.Myonnetty + " " + (item.Myonnettypvm.HasValue ? item.Myonnettypvm.Value.ToString("dd.MM.yyyy") : "");
                 }
-                Ansiomerkit = temp;
+                Ansiomerkit = merkit;
             }
 
             // This is also reached when the call fails. A list from an earlier successful load

@@ -32,9 +32,9 @@ namespace KiltaMobiili.ViewModels
         protected Taho taho;
         private readonly Action _editAction;
 
-        public JasentiedotViewModel(Taho t, Action editAction)
+        public JasentiedotViewModel(Taho taho, Action editAction)
         {
-            this.taho = t;
+            this.taho = taho;
             _editAction = editAction;
         }
 

@@ -252,10 +252,10 @@ namespace KiltaMobiili.ViewModels
             IsBusy = true;
             if (KiltaAuthenticationManager.UserIsAuthenticated && KiltaAuthenticationManager.UserData != null)
             {
-                var result2 = await KiltaAuthenticationManager.CheckIfLoginCredentialsAreStillValid(KiltaAuthenticationManager.UserData.TahoId, KiltaAuthenticationManager.AuthenticationToken?.ToString());
+                var taho = await KiltaAuthenticationManager.CheckIfLoginCredentialsAreStillValid(KiltaAuthenticationManager.UserData.TahoId, KiltaAuthenticationManager.AuthenticationToken?.ToString());
                 // OAuth tokens skip the server validity result and always proceed when a user is
                 // present.
-                if (result2 != null || KiltaAuthenticationManager.AuthenticationToken?.Type == BLL.TokenType.OAuth)
+                if (taho != null || KiltaAuthenticationManager.AuthenticationToken?.Type == BLL.TokenType.OAuth)
                 {
                     await PostLoginProcedures();
                     result = true;

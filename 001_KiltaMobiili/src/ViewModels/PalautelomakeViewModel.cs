@@ -108,11 +108,11 @@ namespace KiltaMobiili.ViewModels
             IsBusy = true;
 
             var webRep = new JasenyysWebRepository(Asetukset.WebApiUrl, null);
-            var liikkeenjohtoResponse = await DataManager.Instance.HaeKayttajanJasenyydet();
+            var jasenyysResult = await DataManager.Instance.HaeKayttajanJasenyydet();
 
-            if(liikkeenjohtoResponse.StatusOk)
+            if(jasenyysResult.StatusOk)
             {
-                foreach (var jasenyys in liikkeenjohtoResponse.Result)
+                foreach (var jasenyys in jasenyysResult.Result)
                 {
                     Vastaanottajat.Add(new PalautteenSaajaViewModel(jasenyys));
                 }

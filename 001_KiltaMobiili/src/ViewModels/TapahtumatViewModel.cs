@@ -97,12 +97,12 @@ namespace KiltaMobiili.ViewModels
                     {
                         // The place part is added only when a place exists, giving for example
                         // "Aika: 05.03.2024 | Paikka: Hall".
-                        var spxAddresslUrl = String.IsNullOrEmpty(ta.Paikka) ? "" : " | " + lang.Paikka + ": " + ta.Paikka;
+                        var paikkaTeksti = String.IsNullOrEmpty(ta.Paikka) ? "" : " | " + lang.Paikka + ": " + ta.Paikka;
 
                         var item = new GenericListItem
                         {
                             Title = ta.Nimi,
-                            Description = $"{lang.Aika}: {ta.Alkupvm:dd.MM.yyyy}{spxAddresslUrl}",
+                            Description = $"{lang.Aika}: {ta.Alkupvm:dd.MM.yyyy}{paikkaTeksti}",
                             DescriptionStyle = Styles.SmallListHeaderStyle,
                             Icon = Asetukset.Tekstit.IconTapahtumat,
                             IconColor = Asetukset.Tyyli.IkoniVari,
