@@ -419,7 +419,7 @@ namespace KiltaMobiili.ViewModels
         protected virtual void UpdateMainMenuNotifications()
         {
             var labels = LanguageManager.Labels;
-            int lkm = AnnaLukemattomineViestienLkm();
+            int lkm = AnnaLukemattomienViestienLkm();
             // An empty notification when there are none, otherwise for example "1 " plus the
             // singular label, or "3 " plus the plural label.
             string notification = lkm > 0 ? $"{lkm} {(lkm == 1 ? labels.Uusi : labels.Uutta)}" : string.Empty;
@@ -720,7 +720,7 @@ namespace KiltaMobiili.ViewModels
 
  
 
-        protected int AnnaLukemattomineViestienLkm()
+        protected int AnnaLukemattomienViestienLkm()
         {
             // Counts saved messages whose Luettu is false.
             return PersistentSettings.SavedMessages.Count(x => x.Luettu == false);

@@ -38,7 +38,7 @@ namespace KiltaMobiili.ViewModels
             this.networkHelper = networkHelper;
 
             tilaatunnusCommand = new Command(SiirryKoodintilausKortille);
-            kaytaAikaisempaaKoodiaCommand = new Command(SiirryKirjauduAikasemmallaKoodillaKortille);
+            kaytaAikaisempaaKoodiaCommand = new Command(SiirryKirjauduAikaisemmallaKoodillaKortille);
         }
 
         #region Commands
@@ -238,7 +238,7 @@ namespace KiltaMobiili.ViewModels
             IsBusy = false;
         }
 
-        protected virtual async void SiirryKirjauduAikasemmallaKoodillaKortille()
+        protected virtual async void SiirryKirjauduAikaisemmallaKoodillaKortille()
         {
             await Application.Current.MainPage.Navigation.PushAsync(Asetukset.PageManager.GetAdvancedLoginKirjauduAiemmallaKoodilla(KiltaAuthenticationManager, networkHelper));
         }

@@ -216,7 +216,7 @@ namespace KiltaMobiili.ViewModels
                 var rooliObjektit = roolit.Where(x => x.OrganisaatioId == yhdistys.TahoId);
                 foreach (var rooliObjekti in rooliObjektit)
                 {
-                    Yhteystieto yhteystieto = LuoYhdistysenHenkilo(rooliObjekti, yhdistys);
+                    Yhteystieto yhteystieto = LuoYhdistyksenHenkilo(rooliObjekti, yhdistys);
                     yhteystiedot.Add(yhteystieto);
                 }
             }
@@ -227,7 +227,7 @@ namespace KiltaMobiili.ViewModels
         /// The row title joins association and role, for example "Association X: Chair", and
         /// Lisanimi holds the person's name; Osoite is not set, so these rows show no address.
         /// </summary>
-        private Yhteystieto LuoYhdistysenHenkilo(Rooli rooli, Taho yhdistys)
+        private Yhteystieto LuoYhdistyksenHenkilo(Rooli rooli, Taho yhdistys)
         {
             return new Yhteystieto
             {
