@@ -53,9 +53,9 @@ namespace KiltaMobiili.ViewModels
         /// </summary>
         public async void LataaEdut()
         {
-            // Id is compared with 0 as a number. Each handled branch loads its own benefits and
-            // keeps the first category, if any. Regional has no branch, so Edut stays unset.
-            if (Id == 0)
+            // Each handled branch loads its own benefits and keeps the first category, if any.
+            // Regional has no branch, so Edut stays unset.
+            if (Id == EtuKategoriat.Valtakunnalliset)
             {
                 var edutJaAlennuksetVM = new EdutJaAlennuksetViewModel();
                 await edutJaAlennuksetVM.LoadData(true, false);
