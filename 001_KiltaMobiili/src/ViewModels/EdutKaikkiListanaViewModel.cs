@@ -87,7 +87,6 @@ namespace KiltaMobiili.ViewModels
                 if (result.Result.Any())
                 {
                     var kategoriat = result.Result.Select(x => new JasenetukategoriaViewModel(x, this));
-                    List<GenericListItem> listItems = new List<GenericListItem>();
                     foreach (var kategoria in kategoriat)
                     {
                         // Providers are appended in category order to the existing collection,

@@ -104,11 +104,10 @@ namespace KiltaMobiili.ViewModels
         public async void LataaViestit()
         {
             var viestitVm = new ViestitViewModel(authManager);
-            int? lkm;
             if (this.Asetukset.ViestitHaetaanDatetimella)
-                lkm = await viestitVm.LoadNewMessagesByDate();
+                await viestitVm.LoadNewMessagesByDate();
             else
-                lkm = await viestitVm.LoadNewMessages();
+                await viestitVm.LoadNewMessages();
             UpdateMainMenuNotifications();
         }
 

@@ -160,11 +160,11 @@ namespace KiltaMobiili.ViewModels
             // Only positive ids trigger a request, so negative ids behave the same as zero.
             if (_kategoriaId > 0)
             {
-                var response = await repository.GetByCategory(_kategoriaId);
+                await repository.GetByCategory(_kategoriaId);
             }
             else if (_parentId > 0)
             {
-                var response = await repository.GetByParent(_parentId);
+                await repository.GetByParent(_parentId);
             }
         }
     }

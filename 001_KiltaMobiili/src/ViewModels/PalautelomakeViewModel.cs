@@ -107,7 +107,6 @@ namespace KiltaMobiili.ViewModels
                 return;
             IsBusy = true;
 
-            var webRep = new JasenyysWebRepository(Asetukset.WebApiUrl, null);
             var jasenyysResult = await DataManager.Instance.HaeKayttajanJasenyydet();
 
             if(jasenyysResult.StatusOk)
