@@ -68,8 +68,8 @@ namespace KiltaMobiili.Views.Jasenmaksut
             {
                 // The file name is built from the invoice start date, e.g. 2023-01-01 gives
                 // "Lasku_2023-01-01.pdf".
-                string vuosi = jasenmaksu.Jasenmaksu.Alkupvm.ToString("yyyy-MM-dd");
-                await FileUtility.DownloadAndView(jasenmaksu.Jasenmaksu.LaskutiedostoUrl, "temp", "Lasku_" + vuosi + ".pdf");
+                string paivays = jasenmaksu.Jasenmaksu.Alkupvm.ToString("yyyy-MM-dd");
+                await FileUtility.DownloadAndView(jasenmaksu.Jasenmaksu.LaskutiedostoUrl, "temp", "Lasku_" + paivays + ".pdf");
             }
 
             // Not reached if opening or downloading throws, so the page would stay busy.
