@@ -58,13 +58,13 @@ namespace KiltaMobiili.Views
         {
             ObservableCollection<BLL.Uutinen> kaikkiUutiset = new ObservableCollection<BLL.Uutinen>();
 
-            bool b = NetworkHelper.IsConnectionAvailable();
-            errorLabel.IsVisible = !b;
+            bool verkkoyhteys = NetworkHelper.IsConnectionAvailable();
+            errorLabel.IsVisible = !verkkoyhteys;
 
             bool onkoYhtäänOnnistunuttaHakua = false;
             bool error = false;
 
-            if (b)
+            if (verkkoyhteys)
             {
                 RSSReader reader = new RSSReader();
                 RemoteCertificateValidationCallback orig = ServicePointManager.ServerCertificateValidationCallback;
@@ -94,21 +94,21 @@ namespace KiltaMobiili.Views
                         int i = f.LimitTo;
                         foreach (var item in feed.Channel.Items)
                         {
-                            BLL.Uutinen o = new BLL.Uutinen(item, feed.Channel.Title);
-                            if (o.Pvm?.AddMonths(3).CompareTo(DateTime.Now) > 0)
+                            BLL.Uutinen uutinen = new BLL.Uutinen(item, feed.Channel.Title);
+                            if (uutinen.Pvm?.AddMonths(3).CompareTo(DateTime.Now) > 0)
                             {
-                                kaikkiUutiset.Add(o);
+                                kaikkiUutiset.Add(uutinen);
                             }
 #if DEBUG
                             else
                             {
-                                if (o.Pvm.HasValue == false)
+                                if (uutinen.Pvm.HasValue == false)
                                 {
-                                    System.Diagnostics.Debug.WriteLine("RSS: " + o.Otsikko.ToString() + " - Uutisella ei ole ollenkaan päivämäärää.");
+                                    System.Diagnostics.Debug.WriteLine("RSS: " + uutinen.Otsikko.ToString() + " - Uutisella ei ole ollenkaan päivämäärää.");
                                 }
-                                else if(o.Pvm.Value.AddMonths(3).CompareTo(DateTime.Now) <= 0)
+                                else if(uutinen.Pvm.Value.AddMonths(3).CompareTo(DateTime.Now) <= 0)
                                 {
-                                    System.Diagnostics.Debug.WriteLine("RSS: " + o.Otsikko.ToString() + " on liian vanha.");
+                                    System.Diagnostics.Debug.WriteLine("RSS: " + uutinen.Otsikko.ToString() + " on liian vanha.");
                                 }
                             }
 #endif
