@@ -67,10 +67,9 @@ namespace KiltaMobiili.Views {
                 } else {
                     MateriaalitViewModel.IsBusy = true;
 
-                    Materiaali materiaaliToDisplay = item.Root as Materiaali;
                     // A material without a link and without a MIME type cannot be downloaded or
                     // viewed, so the busy state is cleared and the tap is ignored.
-                    if (materiaaliToDisplay.MimeType == null) {
+                    if (materiaali.MimeType == null) {
                         MateriaalitViewModel.IsBusy = false;
                         return;
                     }
@@ -78,7 +77,7 @@ namespace KiltaMobiili.Views {
                     // The repository is kept in a field so that OnDisappearing can cancel a
                     // download still running when the user leaves the page.
                     tiedostoWebRepository = new TiedostoWebRepository(this.Asetukset.WebApiUrl, KiltaAuthenticationManager.AuthenticationToken);
-                    ResourceFile file = await tiedostoWebRepository.GetFile(materiaaliToDisplay, true);
+                    ResourceFile file = await tiedostoWebRepository.GetFile(materiaali, true);
                     if (file.Data != null) {
                         if (!FileUtility.ViewFile(file)) {
                             String prompt = String.Format(LanguageManager.Messages.EiSovellustaMimelle, FileUtility.GetFileExtension(file.Filename));
