@@ -20,9 +20,8 @@ namespace KiltaMobiili.Views
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center
             };
-            var t = KiltaAuthenticationManager.UserData;
 
-            Asetukset.MuodostaJasenkortti(_root, t);
+            Asetukset.MuodostaJasenkortti(_root, KiltaAuthenticationManager.UserData);
 
             Content = _root;
         }
