@@ -604,11 +604,11 @@ namespace KiltaMobiili.Views
         /// The optional settings parameter decides whether a font setter is added. Without
         /// settings, or with no OletusFontti, the style sets the colour only.
         /// </summary>
-        private static Style GetLabelTextColorStyle(Color c, Type style, Asetukset.Tyyliasetukset tyyliasetukset = null)
+        private static Style GetLabelTextColorStyle(Color c, Type targetType, Asetukset.Tyyliasetukset tyyliasetukset = null)
         {
             // The target type comes from the caller, but the setters use Label properties. So the
             // target type must expose TextColorProperty and FontProperty from Label.
-            var returnStyle = new Style(style);
+            var returnStyle = new Style(targetType);
 
             returnStyle.Setters.Add(new Setter
             {
@@ -628,9 +628,9 @@ namespace KiltaMobiili.Views
             return returnStyle;
         }
 
-        private static Style GetBigBasicTextColorStyle(Color c, Type style)
+        private static Style GetBigBasicTextColorStyle(Color c, Type targetType)
         {
-            return new Style(style)
+            return new Style(targetType)
             {
                 Setters =
                 {
@@ -650,9 +650,9 @@ namespace KiltaMobiili.Views
             };
         }
 
-        private static Style GetBoldBasicTextColorStyle(Color c, Type style)
+        private static Style GetBoldBasicTextColorStyle(Color c, Type targetType)
         {
-            return new Style(style)
+            return new Style(targetType)
             {
                 Setters =
                 {
@@ -682,9 +682,9 @@ namespace KiltaMobiili.Views
             return returnStyle;
         }
 
-        private static Style GetNavColorStyle(Color c, Type style)
+        private static Style GetNavColorStyle(Color c, Type targetType)
         {
-            var returnStyle = new Style(style);
+            var returnStyle = new Style(targetType);
             returnStyle.Setters.Add(new Setter
             {
                 Property = NavigationPage.BarBackgroundColorProperty,
