@@ -6,7 +6,7 @@ namespace KiltaMobiili.AppComponents
     /// </summary>
     public interface IContactHandler
     {
-        void AskPermission(Action addContant);
+        void AskPermission(Action addContact);
         void AddContact();
         void CreateContact(ContactInfo contact);
         bool ContactExisted { get; set; }

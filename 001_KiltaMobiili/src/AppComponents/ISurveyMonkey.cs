@@ -2,10 +2,10 @@ using System;
 namespace KiltaMobiili.AppComponents
 {
     /// <summary>
-    /// tahodId is nullable, so callers may pass null. The completion callback receives a bool.
+    /// tahoId is nullable, so callers may pass null. The completion callback receives a bool.
     /// </summary>
     public interface ISurveyMonkey
     {
-        void Launch(SurveyModel model, Action<bool> completion, int? tahodId);
+        void Launch(SurveyModel model, Action<bool> completion, int? tahoId);
     }
 }

@@ -53,13 +53,13 @@ namespace KiltaMobiili.BasePages
         /// </summary>
         public AsetuksetBase Asetukset => AsetuksetBase.HaeAsetukset();
 
-        KiltaAuthenticationManager _authenticatinManager;
+        KiltaAuthenticationManager _authenticationManager;
 
         NetworkHelper _networkHelper;
 
         public void SetAuthenticationManager(KiltaAuthenticationManager manager)
         {
-            _authenticatinManager = manager;
+            _authenticationManager = manager;
         }
 
         public KiltaAuthenticationManager KiltaAuthenticationManager
@@ -68,7 +68,7 @@ namespace KiltaMobiili.BasePages
             {
                 // A manager passed to SetAuthenticationManager takes precedence. Otherwise the
                 // instance for WebApiUrl is returned without being stored.
-                return _authenticatinManager ?? KiltaAuthenticationManager.GetInstance(Asetukset.WebApiUrl);
+                return _authenticationManager ?? KiltaAuthenticationManager.GetInstance(Asetukset.WebApiUrl);
             }
         }
 
