@@ -55,7 +55,6 @@ namespace KiltaMobiili.AppComponents
         {
             if (logData.ContainsKey(key))
             {
-                var fetchTime = logData[key];
                 return true;
             }
             else

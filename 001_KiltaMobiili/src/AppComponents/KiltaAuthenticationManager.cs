@@ -178,9 +178,7 @@ namespace KiltaMobiili.AppComponents
 		private async Task<ApiResult<Taho>> GetLoginResult(string username, string password, bool oAuthLoginInUse = false)
 		{
 			LoginManager manager = new LoginManager(webApiUrl);
-			ApiResult<Taho> result = await manager.Login(username, password, oAuthLoginInUse, "password");
-
-			return result;
+			return await manager.Login(username, password, oAuthLoginInUse, "password");
 		}
 
 

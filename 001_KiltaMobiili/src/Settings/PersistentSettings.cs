@@ -161,20 +161,17 @@ namespace KiltaMobiili.Settings
         {
             get
             {
-                var json = Preferences.Get(TahoKey, null);
                 string jsonString = Preferences.Get(TahoKey, string.Empty);
                 // A missing or empty entry reads as null rather than a default object.
                 if (!string.IsNullOrEmpty(jsonString))
                 {
-                    var result = JsonConvert.DeserializeObject<Taho>(jsonString);
-                    return result;
+                    return JsonConvert.DeserializeObject<Taho>(jsonString);
                 }
                 return null;
             }
             set
             {
-                var taho = JsonConvert.SerializeObject(value);
-                Preferences.Set(TahoKey, taho);
+                Preferences.Set(TahoKey, JsonConvert.SerializeObject(value));
             }
         }
 
@@ -278,16 +275,14 @@ namespace KiltaMobiili.Settings
                 string jsonString = Preferences.Get(SavedMessagesKey, string.Empty);
                 if (!String.IsNullOrEmpty(jsonString))
                 {
-                    var result = JsonConvert.DeserializeObject<List<Mobiiliviesti>>(jsonString);
-                    return result;
+                    return JsonConvert.DeserializeObject<List<Mobiiliviesti>>(jsonString);
                 }
                 return new List<Mobiiliviesti>();
             }
             set
             {
                 // The whole list is rewritten as one JSON string on every assignment.
-                var messages = JsonConvert.SerializeObject(value);
-                Preferences.Set(SavedMessagesKey, messages);
+                Preferences.Set(SavedMessagesKey, JsonConvert.SerializeObject(value));
             }
         }
     }

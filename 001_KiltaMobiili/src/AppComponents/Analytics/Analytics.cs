@@ -92,8 +92,6 @@ namespace KiltaMobiili.AppComponents.Analytics
             {
                 return;
             }
-
-            var trackingID = AsetuksetBase.HaeAsetukset().GoogleAnalyticsTrackingID;
         }
     }
 }
