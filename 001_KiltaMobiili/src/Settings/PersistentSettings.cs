@@ -211,13 +211,13 @@ namespace KiltaMobiili.Settings
                 }
                 catch (ArgumentException e)
                 {
-                    var a = Preferences.Get(LastMessagesRequestTimeKey, 0L);
+                    var storedValue = Preferences.Get(LastMessagesRequestTimeKey, 0L);
 
-                    long temp;
+                    long ticks;
                     // The long is taken as a tick count with any minus sign dropped. If that parse
                     // fails, the result falls back to DateTime.MinValue.
-                    bool convert = long.TryParse(a.ToString().Replace("-", string.Empty), out temp);
-                    time = convert ? new DateTime(temp) : DateTime.MinValue;
+                    bool convert = long.TryParse(storedValue.ToString().Replace("-", string.Empty), out ticks);
+                    time = convert ? new DateTime(ticks) : DateTime.MinValue;
                 }
                 return time;
             }
