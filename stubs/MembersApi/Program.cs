@@ -83,41 +83,41 @@ namespace MembersApi
                 c.Items["jasen"] = Jasenet().First(j => (int)j["Taho"]!["TahoId"]! == token.TahoId);
                 return await next(ctx);
             });
-            jasen.MapGet("/taho", (HttpContext c) => J(c)["Taho"]);
-            jasen.MapGet("/taho/{tahoId}", (HttpContext c) => J(c)["Taho"]);
+            jasen.MapGet("/taho", (HttpContext c) => Jasen(c)["Taho"]);
+            jasen.MapGet("/taho/{tahoId}", (HttpContext c) => Jasen(c)["Taho"]);
             jasen.MapPut("/taho/{tahoId}", (HttpContext c, JsonObject uusi) =>
             {
-                var taho = J(c)["Taho"]!.AsObject();
+                var taho = Jasen(c)["Taho"]!.AsObject();
                 if ((bool?)taho["Muokkausoikeus"] != true)
                     return Results.StatusCode(403);
                 foreach (var (nimi, arvo) in uusi.Where(k => k.Key is not ("TahoId" or "Jasentunniste" or "Muokkausoikeus" or "AuthToken")))
                     taho[nimi] = arvo?.DeepClone();
                 return Results.Json(taho);
             });
-            jasen.MapPost("/taho/{tahoId}/pushtoken", (HttpContext c, JsonObject laite) => { J(c)["PushToken"] = laite.DeepClone(); return Results.Ok(); });
+            jasen.MapPost("/taho/{tahoId}/pushtoken", (HttpContext c, JsonObject laite) => { Jasen(c)["PushToken"] = laite.DeepClone(); return Results.Ok(); });
             jasen.MapPost("/taho/{tahoId}/logoff", (HttpContext c) =>
             {
-                int tahoId = (int)J(c)["Taho"]!["TahoId"]!;
+                int tahoId = (int)Jasen(c)["Taho"]!["TahoId"]!;
                 Peru((r, id) => id == tahoId);
                 return Results.Ok();
             });
-            jasen.MapGet("/jasenyys", (HttpContext c, int? jasenlajiId, int? jasenyhdistysId) => Taulukko(Lista(J(c), "Jasenyydet")
+            jasen.MapGet("/jasenyys", (HttpContext c, int? jasenlajiId, int? jasenyhdistysId) => Taulukko(Lista(Jasen(c), "Jasenyydet")
                 .Where(j => jasenlajiId == null || (int)j["JasenlajiId"]! == jasenlajiId)
                 .Where(j => jasenyhdistysId == null || (int)j["JasenyhdistysId"]! == jasenyhdistysId)
                 .Select(j => { var kopio = j.DeepClone(); kopio["Jasenyhdistys"] = Organisaatio((int)j["JasenyhdistysId"]!)?.DeepClone(); return kopio; })));
-            jasen.MapGet("/luottamustoimi", (HttpContext c) => Taulukko(Lista(J(c), "Luottamustoimet")));
-            jasen.MapGet("/ansiomerkki", (HttpContext c) => Taulukko(Lista(J(c), "Ansiomerkit")));
-            jasen.MapGet("/kayttajanasetus", (HttpContext c) => Taulukko(Lista(J(c), "KayttajanAsetukset")));
-            jasen.MapGet("/mobiiliviesti", (HttpContext c, int? viimeisinId, DateTime? alkaen) => Taulukko(Lista(J(c), "Viestit")
+            jasen.MapGet("/luottamustoimi", (HttpContext c) => Taulukko(Lista(Jasen(c), "Luottamustoimet")));
+            jasen.MapGet("/ansiomerkki", (HttpContext c) => Taulukko(Lista(Jasen(c), "Ansiomerkit")));
+            jasen.MapGet("/kayttajanasetus", (HttpContext c) => Taulukko(Lista(Jasen(c), "KayttajanAsetukset")));
+            jasen.MapGet("/mobiiliviesti", (HttpContext c, int? viimeisinId, DateTime? alkaen) => Taulukko(Lista(Jasen(c), "Viestit")
                 .Where(v => (int)v["Id"]! > (viimeisinId ?? 0) && !(Aika(v["Luotu"]) <= alkaen))));
-            jasen.MapGet("/rooli", (HttpContext c) => Taulukko(Lista(data, "Roolit").Where(r => Yhdistykset(J(c)).Contains((int)r["OrganisaatioId"]!))));
-            jasen.MapGet("/tapahtuma", (HttpContext c) => Taulukko(Tapahtumat(J(c))));
+            jasen.MapGet("/rooli", (HttpContext c) => Taulukko(Lista(data, "Roolit").Where(r => Yhdistykset(Jasen(c)).Contains((int)r["OrganisaatioId"]!))));
+            jasen.MapGet("/tapahtuma", (HttpContext c) => Taulukko(Tapahtumat(Jasen(c))));
             jasen.MapGet("/tapahtumailmoittautuminen", (HttpContext c, int tapahtumaId) => Taulukko(Lista(data, "Ilmoittautumiset")
-                .Where(i => (int)i["TilaisuusId"]! == tapahtumaId && (int)i["HenkiloId"]! == (int)J(c)["Taho"]!["TahoId"]!)));
+                .Where(i => (int)i["TilaisuusId"]! == tapahtumaId && (int)i["HenkiloId"]! == (int)Jasen(c)["Taho"]!["TahoId"]!)));
             jasen.MapPost("/tapahtumailmoittautuminen", Ilmoittaudu);
             jasen.MapGet("/yhteystieto", () => Taulukko(Lista(data, "Yhteystiedot").Where(y => y["OrganisaatiotyyppiId"] == null)));
             jasen.MapGet("/yhteystieto/organisaatiot", (HttpContext c, string? jasenlajit) => Taulukko(Lista(data, "Yhteystiedot")
-                .Where(y => (jasenlajit ?? "").Split(',').Contains(y["OrganisaatiotyyppiId"]?.ToString()) && Organisaatiot(J(c)).Contains((int)y["OrganisaatioId"]!))));
+                .Where(y => (jasenlajit ?? "").Split(',').Contains(y["OrganisaatiotyyppiId"]?.ToString()) && Organisaatiot(Jasen(c)).Contains((int)y["OrganisaatioId"]!))));
             jasen.MapGet("/linkki", () => Taulukko(Lista(data, "Linkit")));
         }
 
@@ -174,8 +174,8 @@ namespace MembersApi
         /// </summary>
         private IResult Ilmoittaudu(HttpContext c, JsonObject ilmo)
         {
-            int id = (int)J(c)["Taho"]!["TahoId"]!;
-            var tapahtuma = Tapahtumat(J(c)).FirstOrDefault(t => (int)t["Id"]! == (int?)ilmo["TilaisuusId"]);
+            int id = (int)Jasen(c)["Taho"]!["TahoId"]!;
+            var tapahtuma = Tapahtumat(Jasen(c)).FirstOrDefault(t => (int)t["Id"]! == (int?)ilmo["TilaisuusId"]);
             if ((int?)ilmo["HenkiloId"] != id || tapahtuma == null)
                 return Results.StatusCode(403);
             var kaikki = data["Ilmoittautumiset"]!.AsArray();
@@ -202,7 +202,7 @@ namespace MembersApi
 
         private IEnumerable<JsonNode> Jasenet() => Lista(data, "Jasenet");
 
-        private static JsonNode J(HttpContext c) => (JsonNode)c.Items["jasen"]!;
+        private static JsonNode Jasen(HttpContext c) => (JsonNode)c.Items["jasen"]!;
 
         private JsonNode? Organisaatio(int id) => Lista(data, "Organisaatiot").FirstOrDefault(o => (int)o["TahoId"]! == id);
 
