@@ -1,3 +1,4 @@
+using KiltaMobiili.Content;
 using Xamarin.Forms;
 
 namespace KiltaMobiili.Asetukset
@@ -150,86 +151,86 @@ namespace KiltaMobiili.Asetukset
         public virtual string NordeaConnectPageHeader => Labels.NordeaConnectPageHeader;
 
         // Ikonit tekstißä
-        public virtual string IconEtusivuHuomio => "\uf12a";
-        public virtual string IconEtusivuOmatTiedot => "\uf2bb";
-        public virtual string IconEtusivuUutisetJaTapahtumat => "\uf1ea";
-        public virtual string IconEtusivuUutiset => "\uf1ea";
-        public virtual string IconEtusivuTapahtumat => "\uf073";
-        public virtual string IconEtusivuJasentiedotteet => "\uf0a1";
-        public virtual string IconEtusivuYhteystiedot => "\uf095";
-        public virtual string IconEtusivuViestit => "\uf075";
-        public virtual string IconEtusivuMateriaalit => "\uf660";
-        public virtual string IconEtusivuKaikkiEdut => "\uf4d3";
-        public virtual string IconEtusivuLiitonEdut => "\uf4d3";
-        public virtual string IconEtusivuYhdistyksenEdut => "\uf663";
-        public virtual string IconEtusivuPalauteLomake => "\uf0e0";
-        public virtual string IconEtusivuSuositteleJasenyytta => "\uf164";
-        public virtual string IconEtusivuLiitaJasen => "\uf234";
-        public virtual string IconEtusivuJaaSovellus => "\uf14d";
+        public virtual string IconEtusivuHuomio => Icons.Exclamation;
+        public virtual string IconEtusivuOmatTiedot => Icons.AddressCard;
+        public virtual string IconEtusivuUutisetJaTapahtumat => Icons.Newspaper;
+        public virtual string IconEtusivuUutiset => Icons.Newspaper;
+        public virtual string IconEtusivuTapahtumat => Icons.CalendarAlt;
+        public virtual string IconEtusivuJasentiedotteet => Icons.Bullhorn;
+        public virtual string IconEtusivuYhteystiedot => Icons.Phone;
+        public virtual string IconEtusivuViestit => Icons.Comment;
+        public virtual string IconEtusivuMateriaalit => Icons.Folders;
+        public virtual string IconEtusivuKaikkiEdut => Icons.PiggyBank;
+        public virtual string IconEtusivuLiitonEdut => Icons.PiggyBank;
+        public virtual string IconEtusivuYhdistyksenEdut => Icons.Giftcard;
+        public virtual string IconEtusivuPalauteLomake => Icons.Envelope;
+        public virtual string IconEtusivuSuositteleJasenyytta => Icons.ThumbsUp;
+        public virtual string IconEtusivuLiitaJasen => Icons.UserPlus;
+        public virtual string IconEtusivuJaaSovellus => Icons.Share;
 
-        public virtual string IconEtusivuVakuutus => "\uf47c";
+        public virtual string IconEtusivuVakuutus => Icons.HandReceiving;
         /// <summary>
         /// Upper and lower case in the escape give the same character, so this matches
         /// IconEtusivuKaikkiEdut.
         /// </summary>
-        public virtual string IconEtusivuJasenmaksu => "\uF4D3";
+        public virtual string IconEtusivuJasenmaksu => Icons.PiggyBank;
 
-        public virtual string IconTapahtumat => "\uF073";
+        public virtual string IconTapahtumat => Icons.CalendarAlt;
 
-        public virtual string IconTapahtumaAika => "\uF017";
-        public virtual string IconTapahtumaOsoite => "\uF124";
-        public virtual string IconTapahtumaPaikka => "\uF3C5";
-        public virtual string IconTapahtumaJarjestaja => "\uF1AD";
-        public virtual string IconTapahtumaKuvaus => "\uF036";
-        public virtual string IconTapahtumaLisatieto => "\uF036";
+        public virtual string IconTapahtumaAika => Icons.Clock;
+        public virtual string IconTapahtumaOsoite => Icons.LocationArrow;
+        public virtual string IconTapahtumaPaikka => Icons.MapMarkerAlt;
+        public virtual string IconTapahtumaJarjestaja => Icons.Building;
+        public virtual string IconTapahtumaKuvaus => Icons.AlignLeft;
+        public virtual string IconTapahtumaLisatieto => Icons.AlignLeft;
 
-        public virtual string IconPaloTapahtuma => "\uF06D";
+        public virtual string IconPaloTapahtuma => Icons.Fire;
 
-        public virtual string IconAnsiomerkki => "\uF091";
+        public virtual string IconAnsiomerkki => Icons.Trophy;
 
-        public virtual string IconLehdenNimi => "\uF007";
-        public virtual string IconLehdenTilauksenAloitus => "\uF1EA";
+        public virtual string IconLehdenNimi => Icons.User;
+        public virtual string IconLehdenTilauksenAloitus => Icons.Newspaper;
 
-        public virtual string IconMateriaalitLaji => "\uF07B";
-        public virtual string IconMateriaalitMateriaali => "\uF15C";
-        public virtual string IconEtusivuKyselyjenTilaus => "\uF0FE";
+        public virtual string IconMateriaalitLaji => Icons.Folder;
+        public virtual string IconMateriaalitMateriaali => Icons.FileAlt;
+        public virtual string IconEtusivuKyselyjenTilaus => Icons.PlusSquare;
         /// <summary>
         /// These social icons are in the brand font; in the default font the same code points may
         /// show a different glyph or none.
         /// </summary>
-        public virtual string IconYhteystiedotFacebook => "\uF082";
-        public virtual string IconYhteystiedotTwitter => "\uF081";
-        public virtual string IconYhteystiedotInstagram => "\uF16D";
-        public virtual string IconNuoli => "\uf0a9";
-        public virtual string IconUlkoinenLinkki => "\uf35d"; // External link
-        public virtual string IconOmatTiedotNimi => "\uf007";
-        public virtual string IconOmatTiedotOrganisaatio => "\uF007";
-        public virtual string IconOmatTiedotTitteli => "\uF007";
-        public virtual string IconOmatTiedotJasNro => "\uF09D";
-        public virtual string IconOmatTiedotOsoite => "\uf80B";
-        public virtual string IconOmatTiedotMaa => "\uf024";
-        public virtual string IconOmatTiedotPuhelin => "\uf095";
-        public virtual string IconOmatTiedotMatkapuhelin => "\uF3CD";
-        public virtual string IconOmatTiedotSahkoposti1 => "\uF0E0";
-        public virtual string IconOmatTiedotSahkoposti2 => "\uF0E0";
-        public virtual string IconOmatTiedotSyntymavuosi => "\uF1AD";
-        public virtual string IconOmatTiedotYtunnus => "\uF275";
-        public virtual string IconOmatTiedotJasenyhdistysWww => "\uF0AC";
-        public virtual string IconOmatTiedotJasenlaji => "\uF09D";
-        public virtual string IconOmattiedotUutiskirje => "\uF0E0";
-        public virtual string IconYhdistysTiedotNimi => "\uF80B";
-        public virtual string IconYhdistysTiedotJasenlaji => "\uF09D";
-        public virtual string IconYhdistysTiedotLiittymispvm => "\uF073";
-        public virtual string IconVanhaYhdistysTiedotYhdistys => "\uF1AD";
-        public virtual string IconVanhaYhdistysTiedotJasenlaji => "\uF09D";
-        public virtual string IconVanhaYhdistysTiedotLisatiedot => "\uF05A";
-        public virtual string IconVanhaYhdistysTiedotRooliNimi => "\uF007";
-        public virtual string IconVanhaYhdistysTiedotVerkkosivut => "\uF0AC";
-        public virtual string IconLuottamustoimetTehtava => "\uF0C0";
-        public virtual string IconLuottamustoimetOrganisaatio => "\uF1AD";
-        public virtual string IconLuottamustoimetAlkupvm => "\uF073";
-        public virtual string IconJasenetuKategoriat => "\uF055";
-        public virtual string IconTilaaKyselyPoista => "\uF1F8";
-        public virtual string IconPaloTapahtumaItemAdded => "\uf560";
+        public virtual string IconYhteystiedotFacebook => Icons.FacebookSquare;
+        public virtual string IconYhteystiedotTwitter => Icons.TwitterSquare;
+        public virtual string IconYhteystiedotInstagram => Icons.Instagram;
+        public virtual string IconNuoli => Icons.ArrowCircleRight;
+        public virtual string IconUlkoinenLinkki => Icons.ExternalLinkAlt;
+        public virtual string IconOmatTiedotNimi => Icons.User;
+        public virtual string IconOmatTiedotOrganisaatio => Icons.User;
+        public virtual string IconOmatTiedotTitteli => Icons.User;
+        public virtual string IconOmatTiedotJasNro => Icons.CreditCard;
+        public virtual string IconOmatTiedotOsoite => Icons.HomeLg;
+        public virtual string IconOmatTiedotMaa => Icons.Flag;
+        public virtual string IconOmatTiedotPuhelin => Icons.Phone;
+        public virtual string IconOmatTiedotMatkapuhelin => Icons.MobileAlt;
+        public virtual string IconOmatTiedotSahkoposti1 => Icons.Envelope;
+        public virtual string IconOmatTiedotSahkoposti2 => Icons.Envelope;
+        public virtual string IconOmatTiedotSyntymavuosi => Icons.Building;
+        public virtual string IconOmatTiedotYtunnus => Icons.Industry;
+        public virtual string IconOmatTiedotJasenyhdistysWww => Icons.Globe;
+        public virtual string IconOmatTiedotJasenlaji => Icons.CreditCard;
+        public virtual string IconOmattiedotUutiskirje => Icons.Envelope;
+        public virtual string IconYhdistysTiedotNimi => Icons.HomeLg;
+        public virtual string IconYhdistysTiedotJasenlaji => Icons.CreditCard;
+        public virtual string IconYhdistysTiedotLiittymispvm => Icons.CalendarAlt;
+        public virtual string IconVanhaYhdistysTiedotYhdistys => Icons.Building;
+        public virtual string IconVanhaYhdistysTiedotJasenlaji => Icons.CreditCard;
+        public virtual string IconVanhaYhdistysTiedotLisatiedot => Icons.InfoCircle;
+        public virtual string IconVanhaYhdistysTiedotRooliNimi => Icons.User;
+        public virtual string IconVanhaYhdistysTiedotVerkkosivut => Icons.Globe;
+        public virtual string IconLuottamustoimetTehtava => Icons.Users;
+        public virtual string IconLuottamustoimetOrganisaatio => Icons.Building;
+        public virtual string IconLuottamustoimetAlkupvm => Icons.CalendarAlt;
+        public virtual string IconJasenetuKategoriat => Icons.PlusCircle;
+        public virtual string IconTilaaKyselyPoista => Icons.Trash;
+        public virtual string IconPaloTapahtumaItemAdded => Icons.CheckDouble;
     }
 }

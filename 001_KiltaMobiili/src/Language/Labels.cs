@@ -1,3 +1,5 @@
+using KiltaMobiili.Content;
+
 namespace KiltaMobiili.Language
 {
     /// <summary>
@@ -457,7 +459,7 @@ namespace KiltaMobiili.Language
             {
                 // A single character from an icon font's private range. It only renders correctly
                 // when the view uses the matching icon font.
-                return "\uF15C";
+                return Icons.FileAlt;
             }
         }
     }
