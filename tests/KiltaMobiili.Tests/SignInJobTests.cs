@@ -57,7 +57,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Matti Virtanen", program.Send("tap 3"));
         }
 
-        // A2: a restarted app signs in with the stored token.
+        // A restarted app signs in with the stored token.
         [Fact]
         public void RestartedAppStaysSignedIn()
         {
@@ -69,7 +69,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("Matti Virtanen", program.Page);
         }
 
-        // A4: an app opened from a notification shows the messages, with the front page under them.
+        // An app opened from a notification shows the messages, with the front page under them.
         [Fact]
         public void NotificationOpensTheMessages()
         {
@@ -81,7 +81,7 @@ namespace KiltaMobiili.Tests
             Assert.Contains("(EtusivuIxrovel) ===", program.Send("back"));
         }
 
-        // A7: signing out revokes the session and the device forgets it.
+        // Signing out revokes the session and the device forgets it.
         [Fact]
         public void SignOutForgetsTheSession()
         {
@@ -126,7 +126,6 @@ namespace KiltaMobiili.Tests
             Assert.Contains("(LoginKirjautuminenIxrovel) ===", program.Page);
         }
 
-        // A6
         [Fact]
         public void TextsFollowTheDeviceLanguage()
         {
