@@ -152,7 +152,6 @@ namespace KiltaMobiili
                 }
             }
             await Analytics.SetEnabledAsync(Settings.PersistentSettings.AppCenterAnalyticsAnonymousConsent);
-            await Analytics.SetEnabledAsync(Settings.PersistentSettings.AppCenterAnalyticsAnonymousConsent);
 
             // Google Analytics starts only when the configuration enables it and consent has been
             // given.
